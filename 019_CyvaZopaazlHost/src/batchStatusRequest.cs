@@ -1,0 +1,70 @@
+namespace CyvaZo.paazlHost
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.paazl.com/schemas/matrix")]
+    public class batchStatusRequest : baseWebshopElement
+    {
+        
+        private string hashField;
+        
+        private long targetWebshopField;
+        
+        private bool targetWebshopFieldSpecified;
+        
+        private string batchField;
+
+        public string hash
+        {
+            get
+            {
+                return this.hashField;
+            }
+            set
+            {
+                this.hashField = value;
+            }
+        }
+        
+        public long targetWebshop
+        {
+            get
+            {
+                return this.targetWebshopField;
+            }
+            set
+            {
+                this.targetWebshopField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool targetWebshopSpecified
+        {
+            get
+            {
+                return this.targetWebshopFieldSpecified;
+            }
+            set
+            {
+                this.targetWebshopFieldSpecified = value;
+            }
+        }
+        
+        public string batch
+        {
+            get
+            {
+                return this.batchField;
+            }
+            set
+            {
+                this.batchField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace CyvaZo.paazlHost
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.paazl.com/schemas/matrix")]
+    public class deliveryEstimateResponse
+    {
+        
+        private object[] itemsField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("deliveryEstimate", typeof(deliveryEstimateType))]
+        [System.Xml.Serialization.XmlElementAttribute("disambiguationCandidate", typeof(disambiguationCandidateType))]
+        [System.Xml.Serialization.XmlElementAttribute("error", typeof(errorType))]
+        public object[] Items
+        {
+            get
+            {
+                return this.itemsField;
+            }
+            set
+            {
+                this.itemsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace CyvaZo.paazlHost
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.paazl.com/schemas/matrix")]
+    public class getExistingZplLabelRequest : getExistingLabelType
+    {
+        
+        private printerType printerField;
+        
+        public getExistingZplLabelRequest()
+        {
+            this.printerField = printerType.zebra;
+        }
+        
+        [System.ComponentModel.DefaultValueAttribute(printerType.zebra)]
+        public printerType printer
+        {
+            get
+            {
+                return this.printerField;
+            }
+            set
+            {
+                this.printerField = value;
+            }
+        }
+    }
+}
