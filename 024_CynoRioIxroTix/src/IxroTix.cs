@@ -205,11 +205,10 @@ namespace CynoRio.IxroTix
                         found = true;
                         for (int i = 0; i < methodParameters.Length && found; i++)
                         {
-                            // The check is argument type assignable from parameter type, so an
-                            // argument of type object matches any parameter. For a generic
-                            // parameter such as IEnumerable<T>, a List<int> argument matches
-                            // through its implemented interfaces instead.
-                            found &= parameters[i].GetType().IsAssignableFrom(methodParameters[i].ParameterType) ||
+                            // The argument fits when the parameter type is assignable from the
+                            // argument type. For a generic parameter such as IEnumerable<T>, a
+                            // List<int> argument matches through its implemented interfaces instead.
+                            found &= methodParameters[i].ParameterType.IsAssignableFrom(parameters[i].GetType()) ||
                                 (methodParameters[i].ParameterType.IsGenericType &&
                                     IsAssignableToGenericType(parameters[i].GetType(), methodParameters[i].ParameterType));
                         }

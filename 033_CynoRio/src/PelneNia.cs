@@ -17,13 +17,38 @@ namespace CynoRio
 
         public bool MatchString(String strString, String strMask)
         {
-
-            return true;
+            // '*' stands for any run of characters (also none), every other character for itself.
+            int iStr = 0, iMask = 0, iStarMask = -1, iStarStr = 0;
+            while (iStr < strString.Length)
+            {
+                if (iMask < strMask.Length && strMask[iMask] == '*')
+                {
+                    iStarMask = iMask++;
+                    iStarStr = iStr;
+                }
+                else if (iMask < strMask.Length && strMask[iMask] == strString[iStr])
+                {
+                    iMask++;
+                    iStr++;
+                }
+                else if (iStarMask >= 0)
+                {
+                    iMask = iStarMask + 1;
+                    iStr = ++iStarStr;
+                }
+                else
+                    return false;
+            }
+            while (iMask < strMask.Length && strMask[iMask] == '*')
+                iMask++;
+            return iMask == strMask.Length;
         }
 
         public int FindNextOccurence(string strString, string strSearch, int startFrom)
         {
-			return 0;
+            if (startFrom < 0 || startFrom > strString.Length)
+                return -1;
+            return strString.IndexOf(strSearch, startFrom, StringComparison.Ordinal);
         }
 
         public int FindEndOfString(string strString, string strMask)
@@ -38,7 +63,7 @@ namespace CynoRio
                 int iFound = strString.IndexOf(strSubmask, iFirstMask + 1);
                 if (iFound >= 0)
                 {
-                    iFindEndStr = iFound + strMask.Length - 1;
+                    iFindEndStr = iFound + strSubmask.Length - 1;
                 }
             }
             return iFindEndStr;
