@@ -164,8 +164,11 @@ namespace CynoRio
                 return false;
             }
 
-            // Read in the responce
-            string retStr = new StreamReader(response.GetResponseStream()).ReadToEnd();
+            // Read in the responce, closing it so the connection is free for the next request
+            string retStr;
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                retStr = reader.ReadToEnd();
             xmlreceive = retStr;
 
 #if (!PORTABLE)
@@ -324,10 +327,10 @@ namespace CynoRio
             writer.Write(xmlstr);
             writer.Close();
 
-            StreamReader postResponse = null;
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            postResponse = new StreamReader(response.GetResponseStream());
-            String retStr = postResponse.ReadToEnd();
+            String retStr;
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            using (StreamReader postResponse = new StreamReader(response.GetResponseStream()))
+                retStr = postResponse.ReadToEnd();
 
 #if (!PORTABLE)
             // process http return.

@@ -42,18 +42,17 @@ namespace CynoRio.TaldeRix
 
     #region COM boundary 
     /// <summary>
-    /// Stored here only and never passed on to the refunder, so setting it has no effect on the URL
-    /// used in Other mode.
+    /// Forwarded to the refunder, which uses it as the URL in Other mode.
     /// </summary>
     public string BaseURL
     {
       get
       {
-        return baseURL;
+        return refunder.BaseURL;
       }
       set
       {
-        baseURL = value;
+        refunder.BaseURL = value;
       }
     }
     /// <summary>

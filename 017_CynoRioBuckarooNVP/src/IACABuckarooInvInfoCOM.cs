@@ -57,6 +57,8 @@ namespace CynoRio.BuckarooNVP
 
         void Initialize();
 
+        int GetInvoiceInfo();
+
 
         string ApiErrorMessage();
 

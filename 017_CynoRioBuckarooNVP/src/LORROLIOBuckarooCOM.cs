@@ -46,8 +46,8 @@ namespace CynoRio.BuckarooNVP
         }
 
         /// <summary>
-        /// Setting this also replaces the base URL with the live or test endpoint, so any custom
-        /// BaseURL must be set after TestAccount.
+        /// Setting this selects the live or test endpoint; a non-empty BaseURL set after it selects
+        /// Mode.Other with that URL.
         /// </summary>
         public bool TestAccount
         {
@@ -81,6 +81,11 @@ namespace CynoRio.BuckarooNVP
             set
             {
                 refunder.BaseURL = value;
+                // A non-empty URL switches to Mode.Other, the only mode that uses it.
+                if (!String.IsNullOrEmpty(value))
+                {
+                    refunder.OperatingMode = BuckarooNvpBasicData.Mode.Other;
+                }
             }
         }
 

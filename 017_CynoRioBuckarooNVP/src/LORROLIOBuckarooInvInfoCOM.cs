@@ -36,8 +36,8 @@ namespace CynoRio.BuckarooNVP
         }
 
         /// <summary>
-        /// Setting this also resets the base URL to the matching endpoint, so set any custom
-        /// BaseURL afterwards.
+        /// Setting this selects the live or test endpoint; a non-empty BaseURL set after it selects
+        /// Mode.Other with that URL.
         /// </summary>
         public bool TestAccount
         {
@@ -71,6 +71,11 @@ namespace CynoRio.BuckarooNVP
             set
             {
                 invoiceInfo.BaseURL = value;
+                // A non-empty URL switches to Mode.Other, the only mode that uses it.
+                if (!String.IsNullOrEmpty(value))
+                {
+                    invoiceInfo.OperatingMode = BuckarooNvpBasicData.Mode.Other;
+                }
             }
         }
 

@@ -41,9 +41,10 @@ namespace ZalroZa.Maatwerk
                 streamOut.Write(sResult);
                 streamOut.Close();
 
-                StreamReader streamIn = new StreamReader(((HttpWebResponse)req.GetResponse()).GetResponseStream());
-
-                string response = streamIn.ReadToEnd();
+                string response;
+                using (HttpWebResponse webResponse = (HttpWebResponse)req.GetResponse())
+                using (StreamReader streamIn = new StreamReader(webResponse.GetResponseStream()))
+                    response = streamIn.ReadToEnd();
 
                 XmlDocument doc = new XmlDocument();
                 try

@@ -1,0 +1,40 @@
+// Starts every stand-in on its fixed loopback port and runs until killed: mono out/StandIns.exe
+using System;
+using System.Threading;
+
+namespace StandIns
+{
+    public static class Program
+    {
+        static void Show(string name, HttpStandIn server, string note)
+        {
+            Console.WriteLine("{0,-14} {1,-28} {2}", name, server.BaseUrl, note);
+        }
+
+        public static int Main(string[] args)
+        {
+            var ogone = new OgoneStandIn("PSP1", "API1", "secret", "ShaKey!1");
+            ogone.AddTransaction("3000001", "ORD1", 10000);
+            Show("Ogone (014)", ogone.Start(3014), "PSPID PSP1, user API1/secret, SHA key ShaKey!1, PAYID 3000001 (100.00)");
+
+            var buckaroo = new BuckarooStandIn("WEBKEY", "SecretKey");
+            buckaroo.AddTransaction("TX1000", "INV1000", 25.00m, "ideal");
+            Show("Buckaroo (017)", buckaroo.Start(3017), "website WEBKEY, secret SecretKey, transaction TX1000 / invoice INV1000 (25.00)");
+
+            var msp = new MultiSafepayStandIn("10001", "20002", "123456", "apikey1");
+            msp.AddTransaction("T1", 5000, "EUR");
+            Show("MultiSafepay (011)", msp.Start(3011), "account 10001, site 20002/123456, api key apikey1, transaction T1 (5000 cents)");
+
+            var extra = new ExtraPaymentStandIn("paypass");
+            Show("ExtraPayment (016)", extra.Start(3016), "password paypass; BaseURL " + extra.UrlFormat);
+
+            var orders = new OrderStatusStandIn("ACME,nav", "navpass");
+            orders.Orders["WEB1"] = "Shipped";
+            Show("OrderStatus (029)", orders.Start(3029), "user ACME,nav / navpass, order WEB1");
+
+            Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+    }
+}
