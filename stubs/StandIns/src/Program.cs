@@ -32,6 +32,12 @@ namespace StandIns
             orders.Orders["WEB1"] = "Shipped";
             Show("OrderStatus (029)", orders.Start(3029), "user ACME,nav / navpass, order WEB1");
 
+            var blue10 = new Blue10StandIn(@"ACME\nav", "b10pass");
+            Show("Blue10 (001)", blue10.Start(3001), "user nav / b10pass, domain ACME; setURL " + blue10.BaseUrl + "Blue10.asmx");
+
+            var glsBox = new GlsUniBoxStandIn().Start(3032);
+            Console.WriteLine("{0,-14} {1,-28} {2}", "GLS UniBox (032)", "tcp 127.0.0.1:" + glsBox.Port, "HostURL 127.0.0.1, Port " + glsBox.Port);
+
             Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
             Thread.Sleep(Timeout.Infinite);
             return 0;
