@@ -148,7 +148,8 @@ namespace CynoRio
         public bool CapturePartial(string ordernumber, string invoicenumber)
         {
             bool bResult = true;
-            nl.acceptgirodienst.orderManagementResponse thisresult = null; //result variable is used for Get methods
+            nl.acceptgirodienst.orderManagementResponse thisresult = null;
+            result = null;
             LorrolioErrorMessage = string.Empty;
             
             // The line checks run before the setup checks, so missing lines are reported first.
@@ -189,7 +190,7 @@ namespace CynoRio
             co.invoicelines = lines;
             try
             {
-                thisresult = mgtService.capturePartial(this.authorizationObject, co); //result variable is used for Get methods
+                thisresult = result = mgtService.capturePartial(this.authorizationObject, co); //result field is used for Get methods
                 if (thisresult != null && thisresult.resultId != 0)
                 {
                     LorrolioErrorMessage = this.FormattedResult(thisresult);
@@ -210,7 +211,8 @@ namespace CynoRio
         public bool RefundInvoice(string ordernumber, string invoicenumber)
         {
             bool bResult = true;
-            nl.acceptgirodienst.orderManagementResponse thisresult = null; //result variable is used for Get methods
+            nl.acceptgirodienst.orderManagementResponse thisresult = null;
+            result = null;
             LorrolioErrorMessage = string.Empty;
 
             if (regels == null)
@@ -247,7 +249,7 @@ namespace CynoRio
             co.invoicelines = lines;
             try
             {
-                thisresult = mgtService.refundInvoice(this.authorizationObject, co);
+                thisresult = result = mgtService.refundInvoice(this.authorizationObject, co);
                 if (thisresult != null && thisresult.resultId != 0)
                 {
                     LorrolioErrorMessage = this.FormattedResult(thisresult);

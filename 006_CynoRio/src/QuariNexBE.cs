@@ -98,6 +98,7 @@ namespace CynoRio
         {
             bool bResult = true;
             be.acceptgirodienst.orderManagementResponse thisresult = null;
+            result = null;
             LorrolioErrorMessage = string.Empty;
 
             // The line checks run before the setup checks, so missing lines are reported first.
@@ -140,7 +141,7 @@ namespace CynoRio
             co.invoicelines = lines;
             try
             {
-                thisresult = mgtService.capturePartial(authorizationObject, co);
+                thisresult = result = mgtService.capturePartial(authorizationObject, co);
                 if (thisresult != null && thisresult.resultId != 0)
                 {
                     LorrolioErrorMessage = FormattedResult(thisresult);
@@ -161,7 +162,8 @@ namespace CynoRio
         public bool RefundInvoice(string ordernumber, string invoicenumber)
         {
             bool bResult = true;
-            be.acceptgirodienst.orderManagementResponse thisresult = null; //result variable is used for Get methods
+            be.acceptgirodienst.orderManagementResponse thisresult = null;
+            result = null;
             LorrolioErrorMessage = string.Empty;
 
             if (regels == null)
@@ -204,7 +206,7 @@ namespace CynoRio
             co.invoicelines = lines;
             try
             {
-                thisresult = mgtService.refundInvoice(authorizationObject, co);
+                thisresult = result = mgtService.refundInvoice(authorizationObject, co);
                 if (thisresult != null && thisresult.resultId != 0)
                 {
                     LorrolioErrorMessage = FormattedResult(thisresult);

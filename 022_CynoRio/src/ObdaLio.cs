@@ -241,11 +241,11 @@ namespace CynoRio
             NetworkCredential myNetworkCredential = new NetworkCredential(User, Password);
             paymentService.Credentials = myNetworkCredential;
             paymentService.Url = BaseUrl;
-            ModificationResult mr = paymentService.refund(refundOrCancelRequest);
+            ModificationResult mr = paymentService.cancelOrRefund(refundOrCancelRequest);
             NewPspReference = mr.pspReference;
             responseString = mr.response;
 
-            if (responseString == "iets")
+            if (responseString == "[cancelOrRefund-received]")
                 return true;
 
             return false;

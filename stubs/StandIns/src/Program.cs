@@ -38,6 +38,21 @@ namespace StandIns
             var glsBox = new GlsUniBoxStandIn().Start(3032);
             Console.WriteLine("{0,-14} {1,-28} {2}", "GLS UniBox (032)", "tcp 127.0.0.1:" + glsBox.Port, "HostURL 127.0.0.1, Port " + glsBox.Port);
 
+            var afterpay1 = new AfterpayV1StandIn(1001, "pw");
+            afterpay1.AddOrder("SO1", 10000);
+            Show("Afterpay v1 (005)", afterpay1.Start(3005), "merchant 1001 / pw, order SO1 (100.00); BaseUrl " + afterpay1.BaseUrl);
+
+            var afterpay2 = new AfterpayV2StandIn(2002, "pw2");
+            afterpay2.AddOrder("SO1", 10000);
+            Show("Afterpay v2 (006)", afterpay2.Start(3006), "merchant 2002 / pw2, order SO1 (100.00); BaseUrl for NL and BE");
+
+            var ics = new IcsLabelStandIn("ics", "icspw");
+            Show("ICS labels (007)", ics.Start(3007), "user ics / icspw; BaseURL " + ics.BaseUrl + "ICS_VRZ_Request.asmx");
+
+            var adyen = new AdyenStandIn("ws@Company.Acme", "adyenpw", "AcmeNL");
+            adyen.AddPayment("8512345678901234", 5000);
+            Show("Adyen (022)", adyen.Start(3022), "user ws@Company.Acme / adyenpw, merchant AcmeNL, payment 8512345678901234 (50.00)");
+
             Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
             Thread.Sleep(Timeout.Infinite);
             return 0;
