@@ -53,6 +53,13 @@ namespace StandIns
             adyen.AddPayment("8512345678901234", 5000);
             Show("Adyen (022)", adyen.Start(3022), "user ws@Company.Acme / adyenpw, merchant AcmeNL, payment 8512345678901234 (50.00)");
 
+            var klarna = new KlarnaStandIn("K100", "secret");
+            klarna.AddOrder("ord-1", 10000);
+            Show("Klarna (008)", klarna.Start(3008), "merchant K100 / secret, order ord-1 (100.00); Url " + klarna.BaseUrl);
+
+            var mollie = new MollieStandIn("test_key1");
+            Show("Mollie (010)", mollie.Start(3010), "API key test_key1; MOLLIE_API_URL=" + mollie.ApiUrl);
+
             Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
             Thread.Sleep(Timeout.Infinite);
             return 0;
