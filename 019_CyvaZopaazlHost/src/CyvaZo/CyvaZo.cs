@@ -368,6 +368,7 @@ namespace CyvaZo
                     shippingMethod.customsValue = 10;
                     shippingMethod.customsValueCurrency = "EUR";
                     shippingMethod.maxLabels = 1;
+                    shippingMethod.maxLabelsSpecified = true;
 
 
 

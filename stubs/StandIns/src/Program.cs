@@ -60,6 +60,9 @@ namespace StandIns
             var mollie = new MollieStandIn("test_key1");
             Show("Mollie (010)", mollie.Start(3010), "API key test_key1; MOLLIE_API_URL=" + mollie.ApiUrl);
 
+            var paazl = new PaazlStandIn(77, "pzpw");
+            Show("Paazl (019)", paazl.Start(3019), "webshop 77 / pzpw; url " + paazl.BaseUrl + "services/order");
+
             Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
             Thread.Sleep(Timeout.Infinite);
             return 0;

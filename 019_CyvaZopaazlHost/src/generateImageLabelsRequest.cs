@@ -1,0 +1,28 @@
+namespace CyvaZo.paazlHost
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.paazl.com/schemas/matrix")]
+    public class generateImageLabelsRequest : baseWebshopElement
+    {
+        
+        private orderType[] orderField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("order")]
+        public orderType[] order
+        {
+            get
+            {
+                return this.orderField;
+            }
+            set
+            {
+                this.orderField = value;
+            }
+        }
+    }
+}
