@@ -95,6 +95,7 @@ namespace CynoRio
                     Bitmap bmp = new Bitmap(this.GetType().Assembly.GetManifestResourceStream(resourceName));
                     
                     theImage = bmp;
+                    myControl.Image = theImage;
                     sLoadedImage = "###";
                 }
                 else if (File.Exists(filename))

@@ -130,6 +130,8 @@ namespace CynoRio
                 int nNewPageId = 0; // PG
 
                 nNewPageId = GetValueInt("PG", focusString);
+                // The ST search on the next repaint reads the page from the field.
+                pageId = nNewPageId;
 
                 int nNewId = GetValueInt("ID", focusString);
                 // Codes are checked in the order ID, CB, BT, BG. When several are found, the last

@@ -115,6 +115,7 @@ namespace CynoRio
             set
             {
                 base.Value = value;
+                this.mText = value;
 
                 if (this.control != null)
                 {
