@@ -1121,8 +1121,7 @@ namespace CynoRio.BrineDor
 
             /// <summary>
             /// An empty list sets the cursor to -1, and a negative index is raised to 0. An index
-            /// above Count is lowered to Count, which is still one past the last entry and makes
-            /// the per-package properties throw.
+            /// past the last package is lowered to the last package.
             /// </summary>
             public int CurrentPackage
             {
@@ -1137,8 +1136,8 @@ namespace CynoRio.BrineDor
                         newIndex = -1;
                     else if (newIndex < 0)
                         newIndex = 0;
-                    else if (newIndex > packages.Count)
-                        newIndex = packages.Count;
+                    else if (newIndex > packages.Count - 1)
+                        newIndex = packages.Count - 1;
                     currentPackage = newIndex;
                 }
             }
@@ -1501,7 +1500,7 @@ namespace CynoRio.BrineDor
                             return ServiceTypes.PriorityMailInovations;
                         case "M6":
                             return ServiceTypes.EconomyMailInovations;
-                        case "M7":
+                        case "70":
                             return ServiceTypes.UPSAccessPointEconomy;
                         case "71":
                             return ServiceTypes.UPSWorldwideExpressFreightMidday;
@@ -1582,9 +1581,6 @@ namespace CynoRio.BrineDor
                         case ServiceTypes.EconomyMailInovations:
                             serviceTypeCode = "M6";
                             break;
-                        // This setter stores "70" for this service, but the getter maps "M7" to it
-                        // and has no case for "70". Reading ServiceType back after this assignment
-                        // gives Undefined.
                         case ServiceTypes.UPSAccessPointEconomy:
                             serviceTypeCode = "70";
                             break;

@@ -8,8 +8,16 @@ namespace CynoRio.BrineDor
     {
         /// <summary>
         /// Order matters: LogError compares levels with &gt;=, so warning &lt; error &lt; critical.
+        /// The shipping facade names the levels LLDebugging (most verbose), LLInfo and LLWarning;
+        /// the void facade names them Diagnostic (most verbose), Normal and None, which is above
+        /// every message level so nothing is written.
         /// </summary>
-        public enum LogLevel { warning, error, critical };
+        public enum LogLevel
+        {
+            warning, error, critical, None,
+            LLDebugging = warning, LLInfo = error, LLWarning = critical,
+            Diagnostic = warning, Normal = error
+        };
 
         private string shippingLabelFolder;
         private string returnLabelFolder;

@@ -29,7 +29,7 @@ namespace CynoRio.BrineDor
         {
             LORROLIOUpsParameters p = LORROLIOUpsParameters.Instance;
             p.LogError(LORROLIOUpsParameters.LogLevel.warning, "*************************************************************");
-            if (rec.IFReturnShipment.ReturnShipType != LORROLIOUpsIfShippingMain.ReturnShipmentParm.RetShipTypes.NoReturn)
+            if (rec.IFReturnShipment.ReturnShipType != LORROLIOUpsIfShippingMain.ReturnShipmentParm.RetShipTypes.NoReturnService)
             {
                 p.LogError(LORROLIOUpsParameters.LogLevel.warning, "New Return Shipment Request");
                 if (rec.IFShipper.Name != null) { p.LogError(LORROLIOUpsParameters.LogLevel.warning, rec.IFShipper.Name); }
@@ -110,7 +110,7 @@ namespace CynoRio.BrineDor
                 shipment.ReferenceNumber = referenceNumberTypes;
             }
 
-            if (rec.IFReturnShipment.ReturnShipType != LORROLIOUpsIfShippingMain.ReturnShipmentParm.RetShipTypes.NoReturn)
+            if (rec.IFReturnShipment.ReturnShipType != LORROLIOUpsIfShippingMain.ReturnShipmentParm.RetShipTypes.NoReturnService)
             {
                 p.LogError(LORROLIOUpsParameters.LogLevel.warning, string.Format("This is a returnservice request: {0}", rec.IFReturnShipment.ReturnShipType.ToString()));
                 ReturnServiceType returnServiceType = new ReturnServiceType();
@@ -292,6 +292,12 @@ namespace CynoRio.BrineDor
                 ShipmentServiceOptionsPresent = true;
             }
 
+            if (rec.IFDirectDeliveryOnlyIndicator.DirectDeliveryOnlyIndicator)
+            {
+                shipmentServiceOptionsType.DirectDeliveryOnlyIndicator = string.Empty;
+                ShipmentServiceOptionsPresent = true;
+            }
+
             if (rec.IFReturnShipment.ReturnShipType == LORROLIOUpsIfShippingMain.ReturnShipmentParm.RetShipTypes.ElectronicReturnLabel)
             {
                 p.LogError(LORROLIOUpsParameters.LogLevel.warning, "Electronic return label requested.");
@@ -315,7 +321,7 @@ namespace CynoRio.BrineDor
                 ShipmentServiceOptionsPresent = true; 
                 
             }
-            if (rec.IFService.NotificationType != LORROLIOUpsIfShippingMain.ServiceParm.NotificationTypes.NotSpecified)
+            if (rec.IFService.NotificationType != LORROLIOUpsIfShippingMain.ServiceParm.NotificationTypes.QVNoNotification)
             {
                 p.LogError(LORROLIOUpsParameters.LogLevel.warning, string.Format("Quantum View notification requested: {0}", rec.IFService.NotificationType.ToString()));
                 NotificationType notificationType = new NotificationType();
@@ -325,13 +331,15 @@ namespace CynoRio.BrineDor
                 emailDetailsType.FromEMailAddress=rec.IFEmailNotificationShipment.FromEmailAddress;
                 emailDetailsType.FromName=rec.IFEmailNotificationShipment.FromName;
                 emailDetailsType.Memo = rec.IFEmailNotificationShipment.Memo;
+                emailDetailsType.Subject = rec.IFEmailNotificationShipment.Subject;
+                emailDetailsType.SubjectCode = rec.IFEmailNotificationShipment.SubjectCodeUPS;
                 emailDetailsType.UndeliverableEMailAddress=rec.IFEmailNotificationShipment.UndeliverableEMailAddres;
                 notificationType.EMail=emailDetailsType;
                 NotificationType[] notificationTypes = { notificationType };
                 shipmentServiceOptionsType.Notification=notificationTypes;
                 ShipmentServiceOptionsPresent = true;
             }
-            if (rec.IFCod.CodFundsCode != LORROLIOUpsIfShippingMain.CODParm.CodFundsType.notspecified)
+            if (rec.IFCod.CodFundsCode != LORROLIOUpsIfShippingMain.CODParm.CodFundsType.NoCOD)
             {
                 p.LogError(LORROLIOUpsParameters.LogLevel.warning, string.Format("Cach On Delevery requested: {0} ", rec.IFCod.CodFundsCode.ToString()));
                 CODType codType = new CODType();

@@ -837,8 +837,8 @@ namespace CynoRio.SelreTo
         }
 
         /// <summary>
-        /// Both branches store the trimmed value, so whitespace-only input is stored as an empty
-        /// string here, not null as with the matching return-label field; null input throws.
+        /// Whitespace-only input becomes null and other input is stored trimmed, as with the
+        /// matching return-label field; null input throws.
         /// </summary>
         public string ShipNotifyUndelEmail
         {
@@ -846,7 +846,7 @@ namespace CynoRio.SelreTo
             set
             {
                 var ss = value.Trim();
-                if (ss == string.Empty) pack.IFEmailNotificationShipment.UndeliverableEMailAddres = ss;
+                if (ss == string.Empty) pack.IFEmailNotificationShipment.UndeliverableEMailAddres = null;
                 else pack.IFEmailNotificationShipment.UndeliverableEMailAddres = ss;
             }
         }
@@ -857,7 +857,7 @@ namespace CynoRio.SelreTo
             set
             {
                 var ss = value.Trim();
-                if (ss == string.Empty) pack.IFEmailNotificationShipment.FromName = ss;
+                if (ss == string.Empty) pack.IFEmailNotificationShipment.FromName = null;
                 else pack.IFEmailNotificationShipment.FromName = ss;
             }
         }
@@ -868,7 +868,7 @@ namespace CynoRio.SelreTo
             set
             {
                 var ss = value.Trim();
-                if (ss == string.Empty) pack.IFEmailNotificationShipment.Memo = ss;
+                if (ss == string.Empty) pack.IFEmailNotificationShipment.Memo = null;
                 else pack.IFEmailNotificationShipment.Memo = ss;
             }
         }
@@ -879,7 +879,7 @@ namespace CynoRio.SelreTo
             set
             {
                 var ss = value.Trim();
-                if (ss == string.Empty) pack.IFEmailNotificationShipment.Subject = ss;
+                if (ss == string.Empty) pack.IFEmailNotificationShipment.Subject = null;
                 else pack.IFEmailNotificationShipment.Subject = ss;
             }
         }

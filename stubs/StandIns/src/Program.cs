@@ -63,6 +63,9 @@ namespace StandIns
             var paazl = new PaazlStandIn(77, "pzpw");
             Show("Paazl (019)", paazl.Start(3019), "webshop 77 / pzpw; url " + paazl.BaseUrl + "services/order");
 
+            var ups = new UpsStandIn("nav", "upspw", "LIC1");
+            Show("UPS (020/030)", ups.Start(3020), "access license LIC1, user nav / upspw; BaseURL " + ups.BaseUrl.TrimEnd('/'));
+
             Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
             Thread.Sleep(Timeout.Infinite);
             return 0;
