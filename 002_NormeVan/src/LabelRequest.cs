@@ -103,7 +103,7 @@ namespace NormeVan
     /// </summary>
     [Guid("BCC9BDE0-BE7A-4EC1-BF86-DDD397B9A8BE")]
     [ClassInterface(ClassInterfaceType.None)]
-    [ProgId("NormeVan.BarcodeRequest")]
+    [ProgId("NormeVan.ErrorResult")]
     [ComVisible(true)]
     public class ErrorResult : IErrorResult
 {

@@ -213,7 +213,7 @@ namespace CynoRio
                 Message = new BarcodeService.Message()
                 {
                     MessageID = Guid.NewGuid().ToString(),
-                    MessageTimeStamp = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss"),
+                    MessageTimeStamp = DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"),
                 },
                 Barcode = new BarcodeService.Barcode()
                 {

@@ -66,6 +66,15 @@ namespace StandIns
             var ups = new UpsStandIn("nav", "upspw", "LIC1");
             Show("UPS (020/030)", ups.Start(3020), "access license LIC1, user nav / upspw; BaseURL " + ups.BaseUrl.TrimEnd('/'));
 
+            if (System.IO.File.Exists(HttpsStandIn.DefaultCertificate))
+            {
+                var cif = new CifStandIn("cif-key", HttpsStandIn.DefaultCertificate);
+                cif.Start(3003);
+                Console.WriteLine("{0,-14} {1,-28} {2}", "PostNL CIF (002/003)", cif.BaseUrl, "apikey cif-key; endpoints " + cif.BaseUrl + "BarcodeWebService/1_1 and LabellingWebService/2_1");
+            }
+            else
+                Console.WriteLine("PostNL CIF (002/003): no certificate; run stubs/StandIns/make-cert.sh out first");
+
             Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
             Thread.Sleep(Timeout.Infinite);
             return 0;
