@@ -75,6 +75,9 @@ namespace StandIns
             else
                 Console.WriteLine("PostNL CIF (002/003): no certificate; run stubs/StandIns/make-cert.sh out first");
 
+            var sqlServer = new SqlServerStandIn().Start(1433);
+            Console.WriteLine("{0,-14} {1,-28} {2}", "SQL Server (023/027)", "tcp " + sqlServer.DataSource, "PostgreSQL on 127.0.0.1:5432 behind it; login nav / navpw, database navdb");
+
             Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
             Thread.Sleep(Timeout.Infinite);
             return 0;
