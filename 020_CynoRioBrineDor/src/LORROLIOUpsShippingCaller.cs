@@ -21,6 +21,7 @@ namespace CynoRio.BrineDor
         internal string lastError;
         internal bool errorFound;
         internal CynoRio.BrineDor.ShipWebReference.ShipmentResponse InternalResponse;
+        internal bool returnShipment;
         public string BaseURL { get { return baseUrl; } set { baseUrl = value; } }
         public string LastError { get { return lastError; } }
         public bool ErrorFound { get { return errorFound; } }
@@ -524,6 +525,7 @@ namespace CynoRio.BrineDor
         public object InternalFireRequest(LORROLIOUpsIfShippingMain rec)
         {
             InternalResponse = FireRequest(rec);
+            returnShipment = rec.IFReturnShipment.ReturnShipType != LORROLIOUpsIfShippingMain.ReturnShipmentParm.RetShipTypes.NoReturnService;
             return InternalResponse;
         }
 

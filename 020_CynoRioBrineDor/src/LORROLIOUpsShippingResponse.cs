@@ -25,6 +25,7 @@ namespace CynoRio.BrineDor
         }
 
         private ShipmentResponse response;
+        private bool returnShipment;
         private int currentAlert;
         private int currentPackage;
         private int currentExtractedFile;
@@ -33,6 +34,7 @@ namespace CynoRio.BrineDor
         public LORROLIOUpsShippingResponse(LORROLIOUpsShippingCaller caller)
         {
             response = caller.InternalResponse;
+            returnShipment = caller.returnShipment;
             currentAlert = -1;
             currentPackage = -1;
             currentExtractedFile = -1;
@@ -266,7 +268,7 @@ namespace CynoRio.BrineDor
         #region Extracted files
         /// <summary>
         /// Writes, per package, the label image (GIF) and its HTML page into ShippingLabelFolder
-        /// and the receipt into HtmlDocumentFolder; then the COD turn-in page and the control-log
+        /// (ReturnLabelFolder for a return shipment) and the receipt into HtmlDocumentFolder; then the COD turn-in page and the control-log
         /// receipts into HtmlDocumentFolder. Each package gives one extracted-file entry, followed
         /// by one entry per shipment document. False when there is no answer or a file fails.
         /// </summary>
@@ -277,7 +279,7 @@ namespace CynoRio.BrineDor
             currentExtractedFile = -1;
             if (Results == null)
                 return false;
-            string labelFolder = p.ShippingLabelFolder ?? string.Empty;
+            string labelFolder = (returnShipment ? p.ReturnLabelFolder : p.ShippingLabelFolder) ?? string.Empty;
             string htmlFolder = p.HtmlDocumentFolder ?? string.Empty;
             try
             {

@@ -12,35 +12,20 @@ using System.Threading;
 
 namespace StandIns
 {
-    public class GlsUniBoxStandIn : IDisposable
+    public class GlsUniBoxStandIn : TcpStandIn
     {
         const string FrameStart = @"\\\\\GLS\\\\\", FrameEnd = @"/////GLS/////";
-        TcpListener listener;
         int counter;
-
-        public int Port { get; private set; }
 
         public GlsUniBoxStandIn Start(int port)
         {
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = listener.AcceptTcpClient(); }
-                    catch (Exception) { return; }
-                    using (client)
-                        try { Exchange(client.GetStream()); } catch (Exception) { }
-                }
-            }) { IsBackground = true }.Start();
+            Listen(port);
             return this;
         }
 
-        void Exchange(NetworkStream stream)
+        protected override void Serve(TcpClient client)
         {
+            NetworkStream stream = client.GetStream();
             var text = new StringBuilder();
             var buffer = new byte[4096];
             int n;
@@ -53,7 +38,8 @@ namespace StandIns
                 foreach (string field in record.Substring(from + FrameStart.Length, to - from - FrameStart.Length).Split('|'))
                     if (field.Contains(":"))
                         tags[field.Substring(0, field.IndexOf(':'))] = field.Substring(field.IndexOf(':') + 1);
-            Answer(tags);
+            lock (this)
+                Answer(tags);
             string reply = FrameStart + string.Concat(tags.Select(t => t.Key + ":" + t.Value + "|")) + FrameEnd;
             byte[] data = Encoding.GetEncoding("ISO-8859-1").GetBytes(reply);
             stream.Write(data, 0, data.Length);
@@ -84,10 +70,5 @@ namespace StandIns
             tags["RESULT"] = "E000:" + parcel;
         }
 
-        public void Dispose()
-        {
-            if (listener != null)
-                listener.Stop();
-        }
     }
 }

@@ -18,7 +18,7 @@ using Npgsql;
 
 namespace StandIns
 {
-    public class SqlServerStandIn : IDisposable
+    public class SqlServerStandIn : TcpStandIn
     {
         const int PacketSize = 4096;
         static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };   // Latin1_General_CI_AS
@@ -26,7 +26,6 @@ namespace StandIns
 
         readonly string pgHost;
         readonly int pgPort;
-        TcpListener listener;
 
         public SqlServerStandIn(string pgHost = "127.0.0.1", int pgPort = 5432)
         {
@@ -34,33 +33,13 @@ namespace StandIns
             this.pgPort = pgPort;
         }
 
-        public int Port { get; private set; }
-
         /// <summary>The Servername (Data Source) a client uses: host,port.</summary>
         public string DataSource { get { return "127.0.0.1," + Port; } }
 
         public SqlServerStandIn Start(int port)
         {
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = listener.AcceptTcpClient(); }
-                    catch (Exception) { return; }
-                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
+            Listen(port);
             return this;
-        }
-
-        public void Dispose()
-        {
-            if (listener != null)
-                listener.Stop();
         }
 
         #region Packets
@@ -163,53 +142,47 @@ namespace StandIns
             }
         }
 
-        void Serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             NpgsqlConnection pg = null;
-            using (client)
+            try
             {
-                try
+                NetworkStream stream = client.GetStream();
+                while (true)
                 {
-                    NetworkStream stream = client.GetStream();
-                    while (true)
+                    byte type;
+                    byte[] message = ReadMessage(stream, out type);
+                    if (message == null)
+                        return;
+                    switch (type)
                     {
-                        byte type;
-                        byte[] message = ReadMessage(stream, out type);
-                        if (message == null)
-                            return;
-                        switch (type)
-                        {
-                            case 0x12:
-                                Send(stream, 0x04, PreLogin());
-                                break;
-                            case 0x10:
-                                Tokens login = Login(message, out pg);
-                                Send(stream, 0x04, login.ToArray());
-                                if (pg == null)
-                                    return;
-                                break;
-                            case 0x01:
-                                Send(stream, 0x04, Batch(pg, Encoding.Unicode.GetString(message, AllHeaders(message), message.Length - AllHeaders(message))).ToArray());
-                                break;
-                            case 0x03:
-                                Send(stream, 0x04, Rpc(pg, message).ToArray());
-                                break;
-                            default:
-                                var done = new Tokens();
-                                done.Done(0xFD, (ushort)(type == 0x06 ? 0x0020 : 0x0000), 0);
-                                Send(stream, 0x04, done.ToArray());
-                                break;
-                        }
+                        case 0x12:
+                            Send(stream, 0x04, PreLogin());
+                            break;
+                        case 0x10:
+                            Tokens login = Login(message, out pg);
+                            Send(stream, 0x04, login.ToArray());
+                            if (pg == null)
+                                return;
+                            break;
+                        case 0x01:
+                            Send(stream, 0x04, Batch(pg, Encoding.Unicode.GetString(message, AllHeaders(message), message.Length - AllHeaders(message))).ToArray());
+                            break;
+                        case 0x03:
+                            Send(stream, 0x04, Rpc(pg, message).ToArray());
+                            break;
+                        default:
+                            var done = new Tokens();
+                            done.Done(0xFD, (ushort)(type == 0x06 ? 0x0020 : 0x0000), 0);
+                            Send(stream, 0x04, done.ToArray());
+                            break;
                     }
                 }
-                catch (Exception)
-                {
-                }
-                finally
-                {
-                    if (pg != null)
-                        pg.Dispose();
-                }
+            }
+            finally
+            {
+                if (pg != null)
+                    pg.Dispose();
             }
         }
 
