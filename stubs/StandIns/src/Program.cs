@@ -8,7 +8,7 @@ namespace StandIns
     {
         static void Show(string name, HttpStandIn server, string note)
         {
-            Console.WriteLine("{0,-14} {1,-28} {2}", name, server.BaseUrl, note);
+            Console.WriteLine("{0,-22} {1,-30} {2}", name, server.BaseUrl, note);
         }
 
         public static int Main(string[] args)
@@ -36,7 +36,7 @@ namespace StandIns
             Show("Blue10 (001)", blue10.Start(3001), "user nav / b10pass, domain ACME; setURL " + blue10.BaseUrl + "Blue10.asmx");
 
             var glsBox = new GlsUniBoxStandIn().Start(3032);
-            Console.WriteLine("{0,-14} {1,-28} {2}", "GLS UniBox (032)", "tcp 127.0.0.1:" + glsBox.Port, "HostURL 127.0.0.1, Port " + glsBox.Port);
+            Console.WriteLine("{0,-22} {1,-30} {2}", "GLS UniBox (032)", "tcp 127.0.0.1:" + glsBox.Port, "HostURL 127.0.0.1, Port " + glsBox.Port);
 
             var afterpay1 = new AfterpayV1StandIn(1001, "pw");
             afterpay1.AddOrder("SO1", 10000);
@@ -70,13 +70,13 @@ namespace StandIns
             {
                 var cif = new CifStandIn("cif-key", HttpsStandIn.DefaultCertificate);
                 cif.Start(3003);
-                Console.WriteLine("{0,-14} {1,-28} {2}", "PostNL CIF (002/003)", cif.BaseUrl, "apikey cif-key; endpoints " + cif.BaseUrl + "BarcodeWebService/1_1 and LabellingWebService/2_1");
+                Console.WriteLine("{0,-22} {1,-30} {2}", "PostNL CIF (002/003)", cif.BaseUrl, "apikey cif-key; endpoints " + cif.BaseUrl + "BarcodeWebService/1_1 and LabellingWebService/2_1");
             }
             else
                 Console.WriteLine("PostNL CIF (002/003): no certificate; run stubs/StandIns/make-cert.sh out first");
 
             var sqlServer = new SqlServerStandIn().Start(1433);
-            Console.WriteLine("{0,-14} {1,-28} {2}", "SQL Server (023/027)", "tcp " + sqlServer.DataSource, "PostgreSQL on 127.0.0.1:5432 behind it; login nav / navpw, database navdb");
+            Console.WriteLine("{0,-22} {1,-30} {2}", "SQL Server (023/027)", "tcp " + sqlServer.DataSource, "PostgreSQL on 127.0.0.1:5432 behind it; login nav / navpw, database navdb");
 
             Console.WriteLine("Stand-ins running; stop with Ctrl+C.");
             Thread.Sleep(Timeout.Infinite);
