@@ -109,11 +109,16 @@ namespace Tests
                 // SendKeys needs an active window, which takes a window manager (Debian's jwm)
                 using (var windowManager = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("jwm") { UseShellExecute = false }))
                 {
-                    page.Pump(1000);
-                    page.Form.Activate();
-                    city.Focus();
-                    page.SetValue("KBabc");
-                    page.Pump(500);
+                    // until the window manager has made the page active
+                    for (int attempt = 0; attempt < 10 && city.Text != "abc"; attempt++)
+                    {
+                        page.Pump(500);
+                        city.Text = "";
+                        page.Form.Activate();
+                        city.Focus();
+                        page.SetValue("KBabc;TM" + (20 + attempt));
+                        page.Pump(300);
+                    }
                     windowManager.Kill();
                 }
                 Assert.Equal("abc", city.Text);
