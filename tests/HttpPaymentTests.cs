@@ -35,7 +35,7 @@ namespace Tests
                 com.LogFileName = log;
                 Assert.Contains("SHASIGN", com.RequestString);
 
-                com.HandleRefund();
+                Assert.True(com.HandleRefund());
                 Assert.Equal(8, com.LastErrorCode);
                 Assert.Equal("Success", com.LastErrorMessage);
                 Assert.Equal("3000001~1", com.NofiticationReference);
@@ -59,6 +59,7 @@ namespace Tests
                 Assert.False(com.HandleRefund());
                 Assert.Equal(0, com.LastErrorCode);
                 Assert.Equal("50001111", com.LastErrorMessage);
+                Assert.Equal("unknown order/1/s", com.ApiErrorMessage());
                 Assert.Equal(0, server.Find("3000001").Refunded);
             }
         }
@@ -203,6 +204,10 @@ namespace Tests
                 q.PaymentPassword = "paypass";
                 Assert.True(q.SendPaymentRequest());
                 Assert.Equal("12.50", server.Payments["INV-7"]);
+                q.InvoiceNo = "INV-9";
+                Assert.True(q.SendPaymentRequest());
+                q.InvoiceNo = "INV-10";
+                Assert.True(q.SendPaymentRequest(), q.ErrorDescription);
 
                 q.InvoiceNo = "INV-8";
                 q.PaymentPassword = "wrong";

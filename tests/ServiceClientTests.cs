@@ -73,6 +73,11 @@ namespace Tests
             Assert.True(uni.MoveNextInCollection());
             Assert.Equal("T100", uni.GetCurrentKeyInCollection());
             Assert.Equal("NL", uni.GetCurrentValueInCollection());
+            foreach (string tag in new[] { "T800", "T810", "T820", "T821", "T822", "T823", "T853", "T854", "T863", "T864", "T8700", "T8914" })
+                uni.SetValue(tag, "NL");
+            Assert.False(uni.ValidateValues());
+            Assert.Equal("Required tag T8915 is missing.", uni.LastErrorMessage);
+            uni.SetValue("T8915", "1");
             Assert.True(uni.ValidateValues());
             uni.SetValue("T805", "1234567X");
             Assert.False(uni.ValidateValues());
@@ -96,6 +101,7 @@ namespace Tests
                 Assert.Equal(parcel.Substring(2), uni.GetValue("T400"));
                 Assert.Equal("NL35", uni.GetValue("T101"));
                 Assert.Equal("Jansen BV", uni.GetValue("T860"));
+                Assert.Equal("a|b", uni.GetValue("T8903"));
 
                 uni.Port = HttpStandIn.FreePort();
                 Assert.False(uni.SendToHost());

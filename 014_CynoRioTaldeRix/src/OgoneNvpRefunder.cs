@@ -409,8 +409,7 @@ namespace CynoRio.TaldeRix
         string val = response.GetValue("STATUS");
         // Throws if STATUS is missing or not a number, e.g. when the answer failed to parse.
         lastErrorCode = int.Parse(val);
-        // Statuses 8, 9, 81 and 91 count as "Success" in the message, but only 9 makes Handle
-        // return true.
+        // Statuses 8, 9, 81 and 91 count as "Success" and make Handle return true.
         if( lastErrorCode == 9 
           || lastErrorCode == 8
           || lastErrorCode == 81
@@ -441,7 +440,7 @@ namespace CynoRio.TaldeRix
         // 99 is set when the request could not be sent.
         lastErrorCode = 99;
       }          
-      if (lastErrorCode == 9)
+      if (lastErrorMessage == "Success")
       {
         return true;
       }

@@ -252,7 +252,7 @@ namespace CynoRio.TaldeRix
       {
         return "Response is null";
       }
-      return refunder.Response.GetValue("BRQ_APIERRORMESSAGE");
+      return refunder.Response.GetValue("NCERRORPLUS");
     }
 
     /// <summary>

@@ -89,7 +89,10 @@ namespace CynoRio
                 return false;
             }
 
-            string responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+            string responseString;
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                responseString = reader.ReadToEnd();
 
             XmlDocument xDoc = new XmlDocument();
             xDoc.XmlResolver = null;

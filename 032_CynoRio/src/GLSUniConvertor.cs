@@ -66,9 +66,14 @@ namespace CynoRio
         }
         public static Byte[] FromStringToByte(String str)
         {
-            // ASCII turns every non-ASCII character into '?', including the '¬' written by
-            // GLSEncode.
-            return System.Text.Encoding.ASCII.GetBytes(str);
+            // Every non-ASCII character goes out as '?' (ASCII), except the '¬' written by
+            // GLSEncode, which goes out as 0xAC as FromByteToString reads it.
+            byte[] bytes = new byte[str.Length];
+            for (int i = 0; i < str.Length; i++)
+            {
+                bytes[i] = str[i] == '¬' ? (byte)0xAC : str[i] < 0x80 ? (byte)str[i] : (byte)'?';
+            }
+            return bytes;
         }
 
         public static String FromByteToString(Byte[] InputBuffer, int length)

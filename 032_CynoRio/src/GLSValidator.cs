@@ -121,10 +121,11 @@ namespace CynoRio
 	        }
             foreach (var val in DictData.Where(val => val.Value.mandatory).OrderBy(val => val.Key).Select(val => new values(val.Value.tag, val.Value.type, val.Value.maxlen, val.Value.formatstring, val.Value.mandatory, val.Value.description)))
             {
-                // A missing required tag only sets the message and does not make the result false;
-                // when several are missing, the last one alphabetically is reported.
+                // A missing required tag makes the result false; when several are missing, the last
+                // one alphabetically is reported.
                 if( !inputCol.ContainsKey( val.tag ))
                 {
+                    res = false;
                     lastErrorMessage = String.Format("Required tag {0} is missing.", val.tag);
                 }
             }
