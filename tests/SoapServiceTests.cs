@@ -65,11 +65,14 @@ namespace Tests
                 q.SetOrderRegelDimension(1);
                 q.SetOrderRegelCell(0, Line(2, 1500));
                 Assert.True(q.CapturePartial("SO1", "INV1"));
-                Assert.Equal(3000, server.Orders["SO1"].Captured);
-                Assert.True(q.RefundInvoice("SO1", "INV1"));
+                Assert.True(q.CapturePartial("SO1", "INV3"));
+                Assert.Equal(6000, server.Orders["SO1"].Captured);
+                Assert.True(q.RefundFullInvoice("SO1", "INV1"));
                 Assert.Equal(3000, server.Orders["SO1"].Refunded);
+                Assert.True(q.RefundInvoice("SO1", "INV3"));
+                Assert.Equal(6000, server.Orders["SO1"].Refunded);
                 // a failed call after a successful one reports its own outcome
-                Assert.False(q.RefundInvoice("SO1", "INV1"));
+                Assert.False(q.RefundInvoice("SO1", "INV3"));
                 Assert.Equal(2, q.GetLastResult());
                 Assert.Equal("invoicelines", q.GetLastFailuresFieldName());
 
@@ -151,6 +154,7 @@ namespace Tests
                 Assert.Equal("Request ICS99 unknown", t.LastErrorMessage);
                 Assert.True(t.ReprintRequestExtended("PNL1", "SO2", "LABEL_A4_PDF", "WS1"));
                 Assert.False(t.ReprintRequestExtended("PNL1", "SO9", "LABEL_A4_PDF", "WS1"));
+                Assert.Equal("No request for PNL1/SO9", t.LastErrorMessage);
                 Assert.Equal(2, server.Reprints.Count);
             }
         }
@@ -202,6 +206,9 @@ namespace Tests
                 Assert.True(a.DoRefundOrCancel());
                 Assert.Equal("[cancelOrRefund-received]", a.ResponseString);
                 Assert.True(server.Payments["8512345678900000"].Cancelled);
+                Assert.Contains("Payment already cancelled", Assert.ThrowsAny<Exception>(() => a.DoRefundOrCancel()).Message);
+                Assert.False(a.DoRefund());
+                Assert.Contains("Payment already cancelled", a.LastErrorResult);
 
                 a.OriginalReference = "unknown";
                 Assert.False(a.DoRefund());

@@ -377,9 +377,9 @@ namespace CynoRio
                     return false;
                 }
 
-                // Here vResultBln alone decides success. ReprintRequestExtended instead treats
-                // vResultBln as a technical flag and vSuccessBln as the outcome.
-                if (Result.vResultBln == true)
+                // vResultBln says the call was processed and vSuccessBln gives the reprint outcome,
+                // as in ReprintRequestExtended.
+                if (Result.vResultBln == true && Result.vSuccessBln == true)
                 {
                     return true;
                 }

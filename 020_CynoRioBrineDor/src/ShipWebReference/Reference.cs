@@ -2886,10 +2886,10 @@ namespace CynoRio.BrineDor.VoidWebReference
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ups.com/XMLSchema/XOLTWS/Void/v1.1")]
     public partial class SummaryResultType {
         
-        private CodeType statusField;
+        private CodeDescriptionType statusField;
         
         /// <remarks/>
-        public CodeType Status {
+        public CodeDescriptionType Status {
             get {
                 return this.statusField;
             }
@@ -2909,7 +2909,7 @@ namespace CynoRio.BrineDor.VoidWebReference
         
         private string trackingNumberField;
         
-        private CodeType statusField;
+        private CodeDescriptionType statusField;
         
         /// <remarks/>
         public string TrackingNumber {
@@ -2922,12 +2922,45 @@ namespace CynoRio.BrineDor.VoidWebReference
         }
         
         /// <remarks/>
-        public CodeType Status {
+        public CodeDescriptionType Status {
             get {
                 return this.statusField;
             }
             set {
                 this.statusField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2556.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ups.com/XMLSchema/XOLTWS/Void/v1.1")]
+    public partial class CodeDescriptionType {
+        
+        private string codeField;
+        
+        private string descriptionField;
+        
+        /// <remarks/>
+        public string Code {
+            get {
+                return this.codeField;
+            }
+            set {
+                this.codeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
             }
         }
     }

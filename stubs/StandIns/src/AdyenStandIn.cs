@@ -1,6 +1,6 @@
 // Stand-in for the Adyen SOAP Payment service that 022 (ObdaLio) calls: refund and cancelOrRefund.
 // Challenges for Basic credentials, knows the payments (pspReference, amount) it was seeded with, gives
-// a new pspReference per modification and a fault for an unknown original reference.
+// a new pspReference per modification and a fault for an unknown original reference or a cancelled payment.
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -51,6 +51,8 @@ namespace StandIns
             Payment payment;
             if (!Payments.TryGetValue(Value(modification, "originalReference"), out payment))
                 throw new SoapFault("Client", "validation 167 Original pspReference required for this operation");
+            if (payment.Cancelled)
+                throw new SoapFault("Client", "validation Payment already cancelled");
             if (op == "refund")
             {
                 XElement amount = Child(modification, "modificationAmount");

@@ -1,7 +1,8 @@
 // Stand-in for the Afterpay order management service v2 (NL and BE) that 006 (QuariNex, QuariNexBE)
 // calls: SOAP 1.1 document/literal captureFull, capturePartial, refundInvoice, refundFullInvoice,
 // cancelOrder, doVoid, requestNewInvoiceNumber. Checks the authorization, keeps the orders it was seeded
-// with and what was captured, refunded, cancelled or voided on them.
+// with and what was captured, refunded, cancelled or voided on them; captures and refunds are also kept per
+// invoice, and a refund is checked against its own invoice.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +20,12 @@ namespace StandIns
             public string Number;
             public int Amount, Captured, Refunded, InvoiceNumbers;
             public bool Cancelled, Voided;
-            public readonly List<string> Invoices = new List<string>();
+            public readonly Dictionary<string, Invoice> Invoices = new Dictionary<string, Invoice>();
+        }
+
+        public class Invoice
+        {
+            public int Captured, Refunded;
         }
 
         readonly int merchantId;
@@ -63,21 +69,28 @@ namespace StandIns
             }
             else
             {
-                int left = order.Amount - order.Captured, captured = order.Captured - order.Refunded;
+                int left = order.Amount - order.Captured;
+                Invoice inv;
+                order.Invoices.TryGetValue(invoice, out inv);
                 switch (op)
                 {
                     case "captureFull":
                     case "capturePartial":
                         int amount = op == "captureFull" ? left : LinesTotal(obj);
                         if (amount <= 0 || amount > left) { field = "invoicelines"; failure = "Capture of " + amount + " exceeds the authorised " + left; }
-                        else { order.Captured += amount; order.Invoices.Add(invoice); }
+                        else
+                        {
+                            order.Captured += amount;
+                            if (inv == null) order.Invoices[invoice] = inv = new Invoice();
+                            inv.Captured += amount;
+                        }
                         break;
                     case "refundInvoice":
                     case "refundFullInvoice":
-                        int refund = op == "refundFullInvoice" ? captured : LinesTotal(obj);
-                        if (!order.Invoices.Contains(invoice)) { field = "invoicenumber"; failure = "Unknown invoice " + invoice; }
-                        else if (refund <= 0 || refund > captured) { field = "invoicelines"; failure = "Refund of " + refund + " exceeds the captured " + captured; }
-                        else order.Refunded += refund;
+                        if (inv == null) { field = "invoicenumber"; failure = "Unknown invoice " + invoice; break; }
+                        int captured = inv.Captured - inv.Refunded, refund = op == "refundFullInvoice" ? captured : LinesTotal(obj);
+                        if (refund <= 0 || refund > captured) { field = "invoicelines"; failure = "Refund of " + refund + " exceeds the captured " + captured; }
+                        else { order.Refunded += refund; inv.Refunded += refund; }
                         break;
                     case "cancelOrder":
                     case "doVoid":

@@ -44,7 +44,7 @@ namespace StandIns
             return new XElement(Ns + (op + "Response"), new XElement(Ns + (op + "Result"),
                 new XElement(Ns + "vSuccessBln", success ? "true" : "false"),
                 new XElement(Ns + "vResultsObl", new XElement(Ns + "string", reason)),
-                new XElement(Ns + "vResultBln", success ? "true" : "false"),
+                new XElement(Ns + "vResultBln", "true"),
                 new XElement(Ns + "vResultLng", success ? 1 : 0),
                 new XElement(Ns + "vTimestampDat", DateTime.Now.ToString("s"))));
         }

@@ -171,10 +171,10 @@ namespace StandIns
                 packages[n] = true;
             bool all = packages.Values.All(v => v);
             return new XElement(Void + "VoidShipmentResponse", response,
-                new XElement(Void + "SummaryResult", new XElement(Void + "Status", new XElement(Common + "Code", all ? "1" : "2"),
-                    new XElement(Common + "Description", all ? "Voided" : "Partially Voided"))),
+                new XElement(Void + "SummaryResult", new XElement(Void + "Status", new XElement(Void + "Code", all ? "1" : "2"),
+                    new XElement(Void + "Description", all ? "Voided" : "Partially Voided"))),
                 numbers.Select(n => new XElement(Void + "PackageLevelResult", new XElement(Void + "TrackingNumber", n),
-                    new XElement(Void + "Status", new XElement(Common + "Code", "1"), new XElement(Common + "Description", "Voided")))));
+                    new XElement(Void + "Status", new XElement(Void + "Code", "1"), new XElement(Void + "Description", "Voided")))));
         }
     }
 }
