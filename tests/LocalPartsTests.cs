@@ -128,6 +128,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ZalnoFen_ClearEmptiesTheValue()
+        {
+            Assert.True(CynoRio.ZalnoFen.setColor("red"));
+            CynoRio.ZalnoFen.clearColor();
+            // a cleared value still blocks the next set until it is read
+            Assert.False(CynoRio.ZalnoFen.setColor("blue"));
+            Assert.Equal("", CynoRio.ZalnoFen.getColor());
+            CynoRio.ZalnoFen.setColorGroup("warm");
+            CynoRio.ZalnoFen.clearColorGroup();
+            Assert.Equal("", CynoRio.ZalnoFen.getColorGroup());
+            CynoRio.ZalnoFen.setSize("M");
+            CynoRio.ZalnoFen.clearSize();
+            Assert.Equal("", CynoRio.ZalnoFen.getSize());
+            CynoRio.ZalnoFen.setSizeGroup("adult");
+            CynoRio.ZalnoFen.clearSizeGroup();
+            Assert.Equal("", CynoRio.ZalnoFen.getSizeGroup());
+        }
+
+        [Fact]
         public void PelneNia_MatchString()
         {
             var p = new CynoRio.PelneNia();
@@ -149,6 +168,14 @@ namespace Tests
             Assert.Equal(-1, p.FindNextOccurence("ABCDABCD", "XY", 0));
             Assert.Equal(5, p.FindEndOfString("ABxxCD", "AB*CD"));
             Assert.Equal(-1, p.FindEndOfString("ABxxCE", "AB*CD"));
+        }
+
+        [Fact]
+        public void PelneNia_ReplacePart()
+        {
+            var p = new CynoRio.PelneNia();
+            Assert.Equal("123", p.ReplacePart("0123", "0"));
+            Assert.Equal("1023", p.ReplacePart("1023", "0"));
         }
     }
 }

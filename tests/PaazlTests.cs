@@ -53,6 +53,24 @@ namespace Tests
         }
 
         [Fact]
+        public void CyvaZo_GetSpecificLabel()
+        {
+            using (var server = new PaazlStandIn(77, "pzpw"))
+            {
+                server.Start(0);
+                string url = server.BaseUrl + "services/order";
+                var paazl = Shipment("NL", "SO-200");
+                Assert.Equal("SO-200", paazl.CreateOrder(url, 77, "pzpw", "TMP-200", 0, ""));
+                server.Orders["SO-200"].MaxLabels = 3;
+                Assert.EndsWith("labelSO-200.JPEG", paazl.CreateLabel(url, 77, "pzpw", "SO-200", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "labels" + Guid.NewGuid().ToString("N"))).FullName, 0));
+                Assert.Equal(3, paazl.GetMaxLabels());
+                Assert.EndsWith("labelSO-2001.JPEG", paazl.GetSpecificLabel(1));
+                Assert.Equal("length", paazl.GetSpecificLabel(2));
+                Assert.Equal("", paazl.GetSpecificLabel(3));
+            }
+        }
+
+        [Fact]
         public void CyvaZo_ErrorsComeBackAsErrorText()
         {
             using (var server = new PaazlStandIn(77, "pzpw"))

@@ -84,7 +84,8 @@ namespace Tests
                 Assert.Equal("3SDEVC000000001", result.GetCurrentLabelBarcode());
                 string saved = result.GetCurrentLabelResultFilename();
                 Assert.Contains("_SO-7_1.gif", saved);
-                Assert.Equal(File.ReadAllBytes(image).Length > 0, File.ReadAllBytes(saved).Length > 0);
+                Assert.True(result.SaveLabelByteStream(0, 0, image));
+                Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(saved));
                 Assert.False(result.FindNextLabelResult());
             }
         }

@@ -93,6 +93,32 @@ namespace Tests
         }
 
         [Fact]
+        public void ValraTia_ReturnShipmentLabelsGoToReturnFolder()
+        {
+            using (var server = new UpsStandIn("nav", "upspw", "LIC1"))
+            {
+                server.Start(0);
+                string returns = NewFolder();
+                var ups = Shipment(server, NewFolder());
+                ups.ParmReturnLabelFolder = returns;
+                ups.ReturnShipmentType = ValraTia.RetShipTypes.ElectronicReturnLabel;
+                ups.RetLabelEMail = "klant@example.com";
+                ups.RetLabelFromAddress = "shop@example.com";
+                // a return shipment needs a description on the package
+                Assert.False(ups.Validate());
+                Assert.Equal("Field Package Description cannot be unspecified", ups.LastErrorMessage);
+                ups.PackageCurrentDescr = "Box 2";
+                Assert.True(ups.Validate(), ups.LastErrorMessage);
+                Assert.True(ups.FireRequest(), ups.LastErrorMessage);
+                Assert.Contains(">klant@example.com</", server.LastShipment.ToString());
+                Assert.True(ups.ExtractDataToDisk());
+                Assert.True(ups.ResponseFindFirstPackage());
+                Assert.Equal(returns, Path.GetDirectoryName(ups.RespCurPackShLblImageFile()));
+                Assert.True(File.Exists(ups.RespCurPackShLblImageFile()));
+            }
+        }
+
+        [Fact]
         public void ValraTia_FaultAndNullResponse()
         {
             using (var server = new UpsStandIn("nav", "upspw", "LIC1"))
