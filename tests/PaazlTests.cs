@@ -16,6 +16,11 @@ namespace Tests
             return paazl;
         }
 
+        static string NewFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "labels" + Guid.NewGuid().ToString("N"))).FullName;
+        }
+
         [Fact]
         public void CyvaZo_OrderLabelsAndChange()
         {
@@ -31,9 +36,7 @@ namespace Tests
                 Assert.Equal(1, order.MaxLabels);
                 Assert.Equal("Jansen Textiel en Moel BV", order.CustomerName);
 
-                string folder = Path.Combine(Path.GetTempPath(), "labels" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(folder);
-                string file = paazl.CreateLabel(url, 77, "pzpw", "SO-100", folder, 0);
+                string file = paazl.CreateLabel(url, 77, "pzpw", "SO-100", NewFolder(), 0);
                 Assert.EndsWith("labelSO-100.JPEG", file);
                 Assert.Equal(1, paazl.GetMaxLabels());
                 // The part joins the folder with a backslash, and GDI+ under Mono saves to that path
@@ -62,7 +65,7 @@ namespace Tests
                 var paazl = Shipment("NL", "SO-200");
                 Assert.Equal("SO-200", paazl.CreateOrder(url, 77, "pzpw", "TMP-200", 0, ""));
                 server.Orders["SO-200"].MaxLabels = 3;
-                Assert.EndsWith("labelSO-200.JPEG", paazl.CreateLabel(url, 77, "pzpw", "SO-200", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "labels" + Guid.NewGuid().ToString("N"))).FullName, 0));
+                Assert.EndsWith("labelSO-200.JPEG", paazl.CreateLabel(url, 77, "pzpw", "SO-200", NewFolder(), 0));
                 Assert.Equal(3, paazl.GetMaxLabels());
                 Assert.EndsWith("labelSO-2001.JPEG", paazl.GetSpecificLabel(1));
                 Assert.Equal("length", paazl.GetSpecificLabel(2));

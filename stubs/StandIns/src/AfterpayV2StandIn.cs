@@ -18,9 +18,11 @@ namespace StandIns
         public class Order
         {
             public string Number;
-            public int Amount, Captured, Refunded, InvoiceNumbers;
+            public int Amount, InvoiceNumbers;
             public bool Cancelled, Voided;
             public readonly Dictionary<string, Invoice> Invoices = new Dictionary<string, Invoice>();
+            public int Captured { get { return Invoices.Values.Sum(i => i.Captured); } }
+            public int Refunded { get { return Invoices.Values.Sum(i => i.Refunded); } }
         }
 
         public class Invoice
@@ -80,7 +82,6 @@ namespace StandIns
                         if (amount <= 0 || amount > left) { field = "invoicelines"; failure = "Capture of " + amount + " exceeds the authorised " + left; }
                         else
                         {
-                            order.Captured += amount;
                             if (inv == null) order.Invoices[invoice] = inv = new Invoice();
                             inv.Captured += amount;
                         }
@@ -90,7 +91,7 @@ namespace StandIns
                         if (inv == null) { field = "invoicenumber"; failure = "Unknown invoice " + invoice; break; }
                         int captured = inv.Captured - inv.Refunded, refund = op == "refundFullInvoice" ? captured : LinesTotal(obj);
                         if (refund <= 0 || refund > captured) { field = "invoicelines"; failure = "Refund of " + refund + " exceeds the captured " + captured; }
-                        else { order.Refunded += refund; inv.Refunded += refund; }
+                        else inv.Refunded += refund;
                         break;
                     case "cancelOrder":
                     case "doVoid":
