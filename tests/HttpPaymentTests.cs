@@ -45,6 +45,14 @@ namespace Tests
                 string info = com.RefundInfoString;
                 Assert.Contains("STATUS : 91", info);
                 Assert.Contains("PAYID : 3000001", info);
+
+                // the refund goes out in the currency set; the answer's values arrive as sent
+                server.AddTransaction("3000002", "ORD+2&3 50%", 5000, "USD");
+                com.PayId = "3000002";
+                com.CurrencyString = "USD";
+                Assert.True(com.HandleRefund(), com.LastErrorMessage);
+                Assert.Equal(2500, server.Find("3000002").Refunded);
+                Assert.Contains("orderID : ORD+2&3 50%", com.RefundInfoString);
             }
         }
 
@@ -99,6 +107,19 @@ namespace Tests
                 Assert.False(com.HandleRefund());
                 Assert.Equal(70, com.LastErrorCode);
                 Assert.Equal(10.5m, server.Find("TX1000").Refunded);
+
+                // the keys are signed in ordinal order: brq_service_AfterpayDigiAccept_ArticleVatcategory before ..._action
+                server.AddTransaction("TX2000", "INV2000", 30.00m, "AfterpayDigiAccept");
+                com = Buckaroo(server, "SecretKey", 5);
+                com.TransactionId = "TX2000";
+                com.ArticleVatCategory = 1;
+                Assert.True(com.HandleRefund(), com.LastErrorMessage);
+                Assert.Equal(5m, server.Find("TX2000").Refunded);
+
+                // SendAsync hands a failure to its caller through the task
+                var comm = new CynoRio.BuckarooNVP.BuckarooNvpCommunicator { Request = new CynoRio.BuckarooNVP.BuckarooNvpRequest {
+                    OperatingMode = CynoRio.BuckarooNVP.BuckarooNvpBasicData.Mode.Other, BaseUrl = "http://127.0.0.1:1/" } };
+                Assert.ThrowsAny<Exception>(() => comm.SendAsync().Wait());
             }
         }
 

@@ -115,6 +115,9 @@ namespace Tests
         {
             var ix = new CynoRio.IxroTix.IxroTix();
             Assert.Equal("s:2", ix.TryCatch(new Target(), "Mixed", new List<object> { "s", new List<string> { "a", "b" } }));
+            // T is taken from the argument (int), and a null argument fits the object parameter
+            Assert.Equal("s:3", ix.TryCatch(new Target(), "Mixed", new List<object> { "s", new List<int> { 1, 2, 3 } }));
+            Assert.Equal(":1", ix.TryCatch(new Target(), "Mixed", new List<object> { null, new List<string> { "a" } }));
         }
 
         [Fact]
@@ -175,7 +178,9 @@ namespace Tests
         {
             var p = new CynoRio.PelneNia();
             Assert.Equal("123", p.ReplacePart("0123", "0"));
-            Assert.Equal("1023", p.ReplacePart("1023", "0"));
+            Assert.Equal("123", p.ReplacePart("1023", "0"));
+            Assert.Equal("1-3", p.ReplacePart("ab1-ab3", "ab"));
+            Assert.Equal("", p.ReplacePart("", "0"));
         }
     }
 }

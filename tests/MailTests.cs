@@ -49,6 +49,14 @@ namespace Tests
                 Assert.Contains("filename=invoice-", received);
                 Assert.Contains(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("attached text")), received);
             }
+            using (var secured = new CynoRio.NorveLin())
+            {
+                secured.SetFrom("NAV", "nav@example.com");
+                secured.AddRecipients("a@example.com");
+                secured.AppendBody("Dear customer,");
+                // a password only goes over an encrypted connection, which this server does not offer
+                Assert.NotEqual("", secured.Send("127.0.0.1", false, "nav", "secret"));
+            }
         }
 
         [Fact]
@@ -116,7 +124,14 @@ namespace Tests
             string folder = Path.Combine(Path.GetTempPath(), "pickup-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             using (var mail = Compose("Order mail 3"))
+            {
+                // the encodings apply on a new message too
+                mail.SubjectEncoding = CynoRio.MailEncodingType.UTF8;
+                mail.BodyEncoding = CynoRio.MailEncodingType.UTF8;
+                Assert.Equal(CynoRio.MailEncodingType.UTF8, mail.SubjectEncoding);
+                Assert.Equal(CynoRio.MailEncodingType.UTF8, mail.BodyEncoding);
                 Assert.Equal("", mail.SendExtended("unused", 25, false, "", "", true, folder, false, false, "", ""));
+            }
             string eml = File.ReadAllText(Directory.GetFiles(folder).Single());
             Assert.Contains("klant@example.com", eml);
             Assert.Contains("Order SO-1001 for Jansen", eml);

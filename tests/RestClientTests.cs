@@ -41,6 +41,8 @@ namespace Tests
                 Assert.True(k.Fetch());
                 Assert.Equal(0, k.RemainingAuthorizedAmount);
                 Assert.Contains("remaining_authorized_amount", File.ReadAllText(log));
+                // the verbose level writes the normal messages too
+                Assert.Contains("Fetched Data for order ord-1", File.ReadAllText(log));
             }
         }
 
@@ -97,6 +99,15 @@ namespace Tests
                 Assert.Equal("", new CynoRio.QuaviLin.Payment().GetPaymentStatus(id));
                 Assert.Equal("", new CynoRio.QuaviLin.Refund().GetRefundStatus(id, refundId));
                 Assert.Equal("Missing authentication, or failed to authenticate", data.LastErrorString);
+
+                // a network failure gives an empty result and its error text, not an exception
+                server.Dispose();
+                data.LastErrorString = "";
+                Assert.Equal("", new CynoRio.QuaviLin.Payment().GetPaymentStatus(id));
+                Assert.NotEqual("", data.LastErrorString);
+                data.LastErrorString = "";
+                Assert.Equal("", new CynoRio.QuaviLin.Refund().GetRefundStatus(id, refundId));
+                Assert.NotEqual("", data.LastErrorString);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using StandIns;
 using Xunit;
@@ -29,6 +30,10 @@ namespace Tests
                 Assert.True(v.refundInvoice(1001, 1, "pw", "SO1", "INV1"));
                 Assert.Equal(0, v.GetLastResult());
                 Assert.Equal(2500, server.Orders["SO1"].Refunded);
+                // the unset excl. unit price and VAT category go out empty, not as 0
+                var line = server.Orders["SO1"].RefundedLines.Single();
+                Assert.Equal("true", (string)line.Element("stukprijs_excl_btw").Attribute(SoapStandIn.Xsi + "nil"));
+                Assert.Equal("true", (string)line.Element("btw_categorie").Attribute(SoapStandIn.Xsi + "nil"));
 
                 Assert.True(v.CancelOrder(1001, 1, "pw", "SO1", 0));
                 Assert.Equal(2, v.GetLastResult());
@@ -40,6 +45,19 @@ namespace Tests
                 Assert.True(v.CreateInvoice(1001, 1, "wrong", "SO1", "INV1"));
                 Assert.Equal(1, v.GetLastResult());
                 Assert.Equal("Invalid merchant or password", v.GetLastFailuresDescr());
+
+                // a call that throws after an answered one reports its own failure (131)
+                var w = new CynoRio.VelreVel { BaseUrl = server.BaseUrl };
+                w.Initialize();
+                Assert.True(w.CreateInvoice(1001, 1, "wrong", "SO1", "INV1"));
+                w.SetOrderRegelDimension(1);
+                w.SetOrderRegelCell(0, new CynoRio.OrderRegelAfterpay { Bedrag_incl_btw = 100 });
+                server.Dispose();
+                Assert.False(v.CancelOrder(1001, 1, "pw", "SO1", 0));
+                Assert.Equal(131, v.GetLastResult());
+                Assert.NotEqual("Invalid merchant or password", v.GetLastFailuresDescr());
+                Assert.False(w.refundInvoice(1001, 1, "pw", "SO1", "INV1"));
+                Assert.Equal(131, w.GetLastResult());
             }
         }
 
@@ -65,6 +83,7 @@ namespace Tests
                 q.SetOrderRegelDimension(1);
                 q.SetOrderRegelCell(0, Line(2, 1500));
                 Assert.True(q.CapturePartial("SO1", "INV1"));
+                Assert.Equal("", q.GetLastFailuresFieldName());
                 Assert.True(q.CapturePartial("SO1", "INV3"));
                 Assert.Equal(6000, server.Orders["SO1"].Captured);
                 Assert.True(q.RefundFullInvoice("SO1", "INV1"));
@@ -111,6 +130,7 @@ namespace Tests
                 Assert.False(q.CapturePartial("BE1", "BINV2"));
                 Assert.Equal(2, q.GetLastResult());
                 Assert.True(q.CaptureFull("BE2", "BINV6"));
+                Assert.Equal("", q.GetLastFailuresDescr());
                 Assert.True(q.RefundFullInvoice("BE2", "BINV6"));
                 Assert.True(q.RequestNewInvoiceNumber("BE2"));
 

@@ -33,7 +33,7 @@ namespace Tests
                 Assert.True(sql.ExecuteSQLCommand(30, "CREATE TABLE " + table + " (no varchar(20), descr text, qty smallint, cnt int, big bigint, price numeric(10,2), weight float, posted timestamp, blocked boolean)", true), sql.LastError);
                 Assert.True(sql.ExecuteSQLCommand(30, "INSERT INTO " + table + " VALUES ('1000', 'Bicycle', 3, 120000, 9000000000, 4999.95, 12.5, '2026-12-14 14:30:05', true), ('1001', NULL, NULL, NULL, NULL, NULL, NULL, NULL, false)", true), sql.LastError);
 
-                Assert.True(sql.ExecuteSQLCommand(30, "SELECT * FROM " + table + " ORDER BY no; SELECT count(*) AS n FROM " + table, false), sql.LastError);
+                Assert.True(sql.ExecuteSQLCommand(30, "SELECT * FROM " + table + " ORDER BY no; SELECT count(*) AS n, '1,5' AS t FROM " + table, false), sql.LastError);
                 Assert.True(sql.HasRows());
                 Assert.True(sql.NextRecord());
                 Assert.Equal(1, sql.GetFieldNo("descr"));
@@ -44,6 +44,13 @@ namespace Tests
                 Assert.Equal(3, sql.GetIntegerValue(2));
                 Assert.Equal(120000, sql.GetIntegerValue(3));
                 Assert.Equal(9000000000m, sql.GetDecimalValue(4));
+                // out of Int32's range, and a field the row lacks, give 0 with an error
+                Assert.Equal(0, sql.GetIntegerValue(4));
+                Assert.Equal(2, sql.ErrorCode);
+                Assert.Equal(0, sql.GetIntegerValue(99));
+                Assert.Equal(2, sql.ErrorCode);
+                Assert.Equal(0m, sql.GetDecimalValue(99));
+                Assert.Equal(2, sql.ErrorCode);
                 Assert.Equal(4999.95m, sql.GetDecimalValue(5));
                 Assert.Equal(12.5m, sql.GetDecimalValue(6));
                 Assert.Equal(new DateTime(2026, 12, 14, 14, 30, 5), sql.GetDateTimeValue(7));
@@ -55,6 +62,10 @@ namespace Tests
                 Assert.True(sql.NextResultSet());
                 Assert.True(sql.NextRecord());
                 Assert.Equal(2, sql.GetIntegerValue(0));
+                // a decimal comma is an error, not a thousands separator
+                Assert.Equal(0m, sql.GetDecimalValue(1));
+                Assert.Equal(2, sql.ErrorCode);
+                Assert.Equal(0, sql.GetIntegerValue(1));
                 Assert.True(sql.ExecuteSQLCommand(30, "DROP TABLE " + table, true), sql.LastError);
                 Assert.True(sql.CloseConnection());
             }

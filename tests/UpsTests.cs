@@ -57,8 +57,10 @@ namespace Tests
                 ups.DirectDeliveryOnlyIndicator = true;
                 ups.CODType = ValraTia.CODTypes.Cash;
                 ups.CODValue = 45.5f;
+                ups.PachShToName = "Jansen Müller";
                 Assert.True(ups.Validate(), ups.LastErrorMessage);
                 Assert.True(ups.FireRequest(), ups.LastErrorMessage);
+                Assert.False(System.Net.ServicePointManager.SecurityProtocol.HasFlag(System.Net.SecurityProtocolType.Ssl3));
 
                 Assert.True(ups.ResponseStatus);
                 var options = server.LastShipment.Element(System.Xml.Linq.XName.Get("ShipmentServiceOptions", "http://www.ups.com/XMLSchema/XOLTWS/Ship/v1.0"));
@@ -80,6 +82,7 @@ namespace Tests
                     Assert.Equal(1200, label.Height);
                 Assert.Contains("label" + tracking + ".gif", File.ReadAllText(ups.RespCurPackShipLabelFile()));
                 Assert.Contains(tracking, File.ReadAllText(ups.RespCurPackShReceiptFile()));
+                Assert.Contains("Ship to Jansen Müller", File.ReadAllText(ups.RespCurPackShReceiptFile()));
                 Assert.True(ups.ResponseFindNextPackage());
                 Assert.False(ups.ResponseFindNextPackage());
 
@@ -108,6 +111,12 @@ namespace Tests
                 Assert.False(ups.Validate());
                 Assert.Equal("Field Package Description cannot be unspecified", ups.LastErrorMessage);
                 ups.PackageCurrentDescr = "Box 2";
+                // every package needs it, not only the last one
+                ups.PackagesCurrent = 0;
+                ups.PackageCurrentDescr = "";
+                Assert.False(ups.Validate());
+                ups.PackagesCurrent = 0;
+                ups.PackageCurrentDescr = "Box 1";
                 Assert.True(ups.Validate(), ups.LastErrorMessage);
                 Assert.True(ups.FireRequest(), ups.LastErrorMessage);
                 Assert.Contains(">klant@example.com</", server.LastShipment.ToString());
@@ -133,7 +142,12 @@ namespace Tests
                 Assert.Equal("", ups.RespShipmentIdNo);
                 Assert.False(ups.ExtractDataToDisk());
 
+                // a US recipient needs a state, whatever the case of its country code
                 ups.PackAccessPassword = "upspw";
+                ups.PackShToCountryCode = "us";
+                Assert.False(ups.Validate());
+                Assert.Contains("Ship To StateProvinceCode", ups.LastErrorMessage);
+                ups.PackShToCountryCode = "NL";
                 ups.ShipmentServiceCode = "";
                 Assert.False(ups.FireRequest());
                 Assert.Contains("120050", ups.LastErrorMessage);

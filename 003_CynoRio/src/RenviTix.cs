@@ -433,15 +433,12 @@ namespace CynoRio
 
             LabellingService.Label[] labels = this.response.ResponseShipments[whichShipment].Labels;
 
-            MemoryStream stream = new System.IO.MemoryStream(labels[which].Content);
-
-            // Decoding the image can throw for content that is not an image; only the save step
-            // below is inside the try.
-            Image image = Image.FromStream(stream);
-
+            // Content that is not an image, such as a PDF, fails the decoding and returns false.
             try
             {
-                image.Save(labelFileName);
+                using (MemoryStream stream = new System.IO.MemoryStream(labels[which].Content))
+                using (Image image = Image.FromStream(stream))
+                    image.Save(labelFileName);
             }
             catch (Exception ex)
             {
@@ -535,6 +532,9 @@ namespace CynoRio
                 foreach (var s in response.ResponseShipments)
                 {
                     shipmentcount ++;
+                    // A shipment returned without labels has nothing to save.
+                    if (s.Labels == null)
+                        continue;
                     foreach ( var l in s.Labels)
                     { 
                         labelcount++;

@@ -20,14 +20,14 @@ namespace CynoRio
         private int stukprijs_incl_btw;
 
         // We must be able to distinguish between set and unset
-        private Nullable<int> stukprijs_excl_btw;
+        internal Nullable<int> stukprijs_excl_btw;
 
         private int bedrag_incl_btw;
         private int bedrag_excl_btw;
         private int bedrag_btw;
 
         // We must be able to distinguish between set and unset
-        private Nullable<int> btw_categorie;
+        internal Nullable<int> btw_categorie;
 
         /// <summary>
         /// PRODUCT ID
@@ -187,7 +187,7 @@ namespace CynoRio
 
         /// <summary>
         /// All amounts start at 0, strings at null and both nullable fields unset, so an untouched
-        /// line is sent with 0 in every amount.
+        /// line is sent with 0 in every other amount and the excl. unit price and category empty.
         /// </summary>
         public OrderRegelAfterpay()
         { }
@@ -347,8 +347,9 @@ namespace CynoRio
 
             try
             {
-                // Result is not cleared before this call, so if it throws, GetLastResult keeps
-                // reporting the previous call's code rather than 131.
+                // Cleared first so that if the call throws, GetLastResult reports 131 and
+                // GetLastFailuresDescr the exception text, not the previous call's outcome.
+                result = null;
                 result = mgtService.cancelOrder(merchantid, portefeuilleId, password, ordernumber, reason);
             }
             catch (Exception e)
@@ -397,13 +398,12 @@ namespace CynoRio
                 myNewRegel.bedrag_excl_btw = regel.Bedrag_excl_btw;
                 myNewRegel.bedrag_incl_btw = regel.Bedrag_incl_btw;
                 myNewRegel.btw_bedrag = regel.Bedrag_btw;
-                // An unset category is likewise sent as 0, which the property comment maps to
-                // High.
-                myNewRegel.btw_categorie = regel.Btw_categorie;
+                // An unset category is sent empty, so the service uses 0 (High).
+                myNewRegel.btw_categorie = regel.btw_categorie;
                 myNewRegel.omschrijving = regel.Omschrijving;
-                // An unset excl. price reaches the proxy as 0, the same as an explicit 0, because
-                // the getter hides the unset state; the proxy's nullable field is never null here.
-                myNewRegel.stukprijs_excl_btw = regel.Stukprijs_excl_btw;
+                // The nullable field is passed on, so an unset excl. price is sent empty and
+                // an explicit 0 as 0.
+                myNewRegel.stukprijs_excl_btw = regel.stukprijs_excl_btw;
                 myNewRegel.stukprijs_incl_btw = regel.Stukprijs_incl_btw;
                 aftrRegel[where] = myNewRegel;
                 where++;
@@ -416,6 +416,7 @@ namespace CynoRio
             {
                 // The cells stay set after this call, so a later refund sends the same lines again
                 // unless ResetOrderRegel or SetOrderRegelDimension is called first.
+                result = null;
                 result = mgtService.refundInvoice(merchantid, portefeuilleId, password, ordernumber, invoicenumber, r);
             }
             catch (Exception e)

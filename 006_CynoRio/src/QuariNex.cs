@@ -452,14 +452,17 @@ namespace CynoRio
         }
 
         /// <summary>
-        /// Reads only the first failure of the stored response. With no stored response it returns
-        /// an empty string, even after an exception.
+        /// Reads only the first failure of the stored response. With no stored response, or one
+        /// without failures, it returns an empty string, even after an exception.
         /// </summary>
         public string GetLastFailuresFieldName()
         {
             if (!bInitialized)
                 throw new Exception("Initialize was not called!");
             if (result == null)
+                return string.Empty;
+            // A response without failures, as after a successful call, has none to report.
+            if (result.failures == null || result.failures.Length == 0)
                 return string.Empty;
             if (result.failures[0] != null)
                 return result.failures[0].fieldname;
@@ -477,6 +480,9 @@ namespace CynoRio
                     return LorrolioErrorMessage;
                 return string.Empty;
             }
+            // A response without failures, as after a successful call, has none to report.
+            if (result.failures == null || result.failures.Length == 0)
+                return string.Empty;
             if (result.failures[0] != null)
                 return result.failures[0].failure;
             else return "unknown"; 

@@ -83,10 +83,10 @@ namespace CynoRio.GaldeNix
         {
             try
             {
-                // A message is written only when its level is at or above LogLevel, compared by
-                // the enum values normal = 0 and verbose = 1. With LogLevel normal, both normal
-                // and verbose messages are written; with LogLevel verbose, only verbose ones are.
-                if ((loggingEnabled) && (level >= logLevel))
+                // A message is written only when its level is at or below LogLevel, compared by
+                // the enum values normal = 0 and verbose = 1. With LogLevel verbose, both normal
+                // and verbose messages are written; with LogLevel normal, only normal ones are.
+                if ((loggingEnabled) && (level <= logLevel))
                 {
                     // The file is opened in append mode and closed after every single line.
                     // Repeated sessions therefore add to one file, and no handle is held between

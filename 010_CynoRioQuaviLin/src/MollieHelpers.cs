@@ -17,6 +17,8 @@ namespace CynoRio.QuaviLin
 
             logging.LogFileName = data.LogFileName;
             logging.LogLevel = data.LogLevel;
+            // As in the shared settings, a log file name switches logging on.
+            logging.LoggingEnabled = data.LogFileName != string.Empty;
 
             // Only a decimal point is allowed: no sign, no thousands separator, no surrounding
             // spaces. "123.05" gives 123.05, while "1,234.50", "-5" and " 5" all fail.

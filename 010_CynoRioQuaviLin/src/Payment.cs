@@ -264,7 +264,7 @@ namespace CynoRio.QuaviLin
                     payment = await paymentClient.GetPaymentAsync(paymentId, false, false, true);
                 });
                 // GetResult rethrows the original exception unwrapped, which lets the provider
-                // exception type below be caught. Other exception types propagate to the caller.
+                // exception type below be caught; any other one by the general catch.
                 task1.GetAwaiter().GetResult();
             }
             catch (Mollie.Api.Client.MollieApiException ex)
@@ -274,9 +274,15 @@ namespace CynoRio.QuaviLin
                 logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: {0}", ex.Details.Title));
                 logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: {0}", ex.Details.Status));
                 logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: {0}", ex.Details.Detail));
-                // There is no return here. Control falls to the null check, which replaces this
-                // error text with its own.
                 data.LastErrorString = ex.Details.Detail;
+                return string.Empty;
+            }
+            catch (Exception ex)
+            {
+                logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: GetPaymentStatus failed for Payment Id {0}", paymentId));
+                logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: {0}", ex.Message));
+                data.LastErrorString = ex.Message;
+                return string.Empty;
             }
 
             if (payment == null)

@@ -105,8 +105,8 @@ namespace CynoRio.QuaviLin
                 if (ex.InnerException !=null)
                 {
                     logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Inner: {0}", ex.InnerException.Message));
-                    // Provider details are dug out of the inner exception so the log still shows
-                    // title, status and detail. LastErrorString gets the outer message.
+                    // Provider details are dug out of the inner exception, so the log shows title,
+                    // status and detail, and LastErrorString gets the provider's detail.
                     if (ex.InnerException is Mollie.Api.Client.MollieApiException)
                     {
                         Mollie.Api.Client.MollieApiException MollieEx = (Mollie.Api.Client.MollieApiException)ex.InnerException;
@@ -115,6 +115,8 @@ namespace CynoRio.QuaviLin
                         logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error Title  : {0}", MollieEx.Details.Title));
                         logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error Status : {0}", MollieEx.Details.Status));
                         logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error Detail : {0}", MollieEx.Details.Detail));
+                        data.LastErrorString = MollieEx.Details.Detail;
+                        return string.Empty;
                     }
                 }
                 data.LastErrorString = ex.Message;
@@ -217,7 +219,7 @@ namespace CynoRio.QuaviLin
                     refundResponse = await refundClient.GetRefundAsync(paymentId, refundId, false);
                 });
                 // GetResult unwraps the exception, so the provider exception is caught directly
-                // here. Any other exception propagates.
+                // here, and any other one, such as a network failure, by the general catch.
                 task1.GetAwaiter().GetResult();
             }
             catch(Mollie.Api.Client.MollieApiException ex)
@@ -230,6 +232,13 @@ namespace CynoRio.QuaviLin
                 logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: {0}", ex.Details.Status));
                 logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: {0}", ex.Details.Detail));
                 data.LastErrorString = ex.Details.Detail;
+                return string.Empty;
+            }
+            catch (System.Exception ex)
+            {
+                logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: GetRefundStatus failed for Payment Id {0}, Refund Id {1}", paymentId, refundId));
+                logging.LogData(MollieFileLogging.LogLevels.normal, string.Format("Error: {0}", ex.Message));
+                data.LastErrorString = ex.Message;
                 return string.Empty;
             }
 

@@ -80,10 +80,11 @@ namespace CynoRio
             }
             try
             {
-                // The previous image is released before any new load, so if the load then fails
-                // the field stays null.
+                // The previous image is taken off the control and released before any new load,
+                // so if the load then fails the field stays null and the control shows none.
                 if (theImage != null)
                 {
+                    myControl.Image = null;
                     theImage.Dispose();
                     theImage = null;
                 }

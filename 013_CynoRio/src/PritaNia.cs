@@ -60,6 +60,7 @@ namespace CynoRio
                 this.myIndex = PritaNia.globalIndex;
             }
             achtergrondkleur = achtergrond;
+            achtergrondkleurNormal = achtergrond;
             achtergrondkleurNotEditable = achtergrondNotEditable;
             achtergrondkleurNotEnabled = achtergrondNotEnabled;
             voorgrondkleur = voorgrond;
@@ -217,9 +218,9 @@ ApplyChange();
             if (!editable)
             {
                 currEditable = false;
-                // Turning editing off always shows the NotEditable colour, whatever the enabled
-                // state is.
-                this.BackgroundColor = this.BackgroundColorNotEditable;
+                // Turning editing off shows the NotEditable colour, unless the control is
+                // disabled, which takes priority as in ApplyChange.
+                this.BackgroundColor = currEnabled ? this.BackgroundColorNotEditable : this.BackgroundColorNotEnabled;
             }
             else
             {

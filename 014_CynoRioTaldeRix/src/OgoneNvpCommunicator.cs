@@ -56,10 +56,8 @@ namespace CynoRio.TaldeRix
           FormUrlEncodedContent content = request.PostContent();
           // Blocks on the async calls; any failure arrives wrapped and is caught below.
           string sResult = client.PostAsync( request.GetTransactionUrl(), content).Result.Content.ReadAsStringAsync().Result;
-          // The answer is URL-decoded and then HTML-decoded before XML parsing, and line breaks
-          // are flattened to spaces.
-          sResult = System.Web.HttpUtility.UrlDecode(sResult);
-          sResult = System.Net.WebUtility.HtmlDecode(sResult);
+          // The answer is XML as it stands: the parser decodes the attribute values itself. Line
+          // breaks are flattened to spaces.
           sResult = sResult.Replace("\n", " ");
           sResult = sResult.Replace("\r", " ");
           if( response != null)

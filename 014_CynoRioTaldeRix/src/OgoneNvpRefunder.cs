@@ -52,6 +52,7 @@ namespace CynoRio.TaldeRix
       orderId = string.Empty;
       amount = 0;
       operation = "RFD";
+      currency = "EUR";
       refundInfo = null;
       response = null;
       notificationReference = string.Empty;
@@ -336,11 +337,11 @@ namespace CynoRio.TaldeRix
       req.Password = password;
       req.PspId = pspId;
       req.UserId = userId;
-      // OPERATION and CURRENCY are fixed here; the Operation and Currency properties do not affect
-      // the request.
+      // OPERATION is fixed here; the Operation property does not affect the request. CURRENCY
+      // is the Currency property, EUR unless set.
       req.AddOrUpdate("AMOUNT", OgoneHelper.AmountToString(amount));
       req.AddOrUpdate("OPERATION", "RFD");
-      req.AddOrUpdate("CURRENCY", "EUR");
+      req.AddOrUpdate("CURRENCY", currency);
       if (payId != null && payId.Length > 0)
       {
         req.AddOrUpdate("PAYID", payId);
@@ -407,8 +408,8 @@ namespace CynoRio.TaldeRix
       if( Refund())
       {
         string val = response.GetValue("STATUS");
-        // Throws if STATUS is missing or not a number, e.g. when the answer failed to parse.
-        lastErrorCode = int.Parse(val);
+        // A missing or non-numeric STATUS, e.g. when the answer failed to parse, gives code 0.
+        int.TryParse(val, out lastErrorCode);
         // Statuses 8, 9, 81 and 91 count as "Success" and make Handle return true.
         if( lastErrorCode == 9 
           || lastErrorCode == 8

@@ -76,12 +76,12 @@ namespace CynoRio.TaldeRix
       {
         return string.Empty;
       }
-      // Keys are sorted ordinally-by-culture with CompareTo, so the order must match the gateway's
-      // key order.
+      // Keys are sorted ordinally, whatever the machine's culture, so the order matches the
+      // gateway's key order.
       List<KeyValuePair<string, string>> signatureList = data.ToSignatureList();
       signatureList.Sort((firstpair, nextpair) =>
       {
-        return firstpair.Key.CompareTo(nextpair.Key);
+        return string.CompareOrdinal(firstpair.Key, nextpair.Key);
       });
 
       System.Text.StringBuilder datastring = new StringBuilder();
@@ -126,12 +126,15 @@ namespace CynoRio.TaldeRix
       {
         case CryptoProv.SHA1:
           hash = sha1.ComputeHash(dat);
+          sha1.Dispose();
           break;
         case CryptoProv.SHA256:
           hash = sha256.ComputeHash(dat);
+          sha256.Dispose();
           break;
         case CryptoProv.SHA512:
           hash = sha512.ComputeHash(dat);
+          sha512.Dispose();
           break;
       }
 

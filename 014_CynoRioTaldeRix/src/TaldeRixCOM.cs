@@ -281,7 +281,7 @@ namespace CynoRio.TaldeRix
     }
 
     /// <summary>
-    /// The value is stored, but the refund request always carries the currency it sets itself.
+    /// The currency the refund request carries; EUR unless set.
     /// </summary>
     public string CurrencyString
     {

@@ -70,7 +70,8 @@ namespace CynoRio
         }
 
         /// <summary>
-        /// Returns an empty string on success, otherwise the exception message. Port is always 25.
+        /// Returns an empty string on success, otherwise the exception message. Port is always 25;
+        /// with a user name the mail only goes over an encrypted connection (STARTTLS).
         /// Afterwards the message is disposed and nulled, so any later Set, Add or Send call on
         /// this instance throws NullReferenceException.
         /// </summary>
@@ -84,6 +85,7 @@ namespace CynoRio
             if (!Smtp.UseDefaultCredentials )
             {
                 Smtp.Credentials = new System.Net.NetworkCredential(Username, Password) ;
+                Smtp.EnableSsl = !String.IsNullOrEmpty(Username);
             }
             try
             {

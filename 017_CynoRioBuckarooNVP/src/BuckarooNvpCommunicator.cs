@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
@@ -29,10 +30,10 @@ namespace CynoRio.BuckarooNVP
         }
 
         /// <summary>
-        /// async void: callers cannot await it or see its exceptions, and Response is only replaced
-        /// once the post completes.
+        /// Callers await the returned task: Response is replaced once the post completes, and a
+        /// failure comes back through the task.
         /// </summary>
-        public async void SendAsync()
+        public async Task SendAsync()
         {
             using (HttpClient client = new HttpClient())
             {
@@ -65,13 +66,13 @@ namespace CynoRio.BuckarooNVP
                     FormUrlEncodedContent content = request.PostContent();
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     var responseClient = client.PostAsync(request.GetTransactionUrl(), content).Result;
+                    // A non-success HTTP status throws here and gives false, as any exception does.
+                    responseClient.EnsureSuccessStatusCode();
                     string resultContent = responseClient.Content.ReadAsStringAsync().Result;
                     if (response != null)
                     {
                         response.Clear();
                     }
-                    // A non-success HTTP status is still parsed as a reply and returns true; only
-                    // exceptions give false.
                     this.response = new BuckarooNvpResponse(resultContent);
                     ret = true;
                 }

@@ -298,11 +298,12 @@ namespace CynoRio.BuckarooNVP
 		}
 
 		/// <summary>
-		/// Leaves refundInfo unchanged when sending fails. A stale answer from an earlier call can
-		/// therefore survive, and Handle treats a null refundInfo as "could not retrieve".
+		/// Leaves refundInfo null when sending fails, and Handle treats a null refundInfo as
+		/// "could not retrieve".
 		/// </summary>
 		public void RetrieveRefundInfo()
 		{
+			refundInfo = null;
 			BuckarooNvpRequest refundInfoReq = new BuckarooNvpRequest();
 			refundInfoReq.brq_websitekey = websitekey;
 			refundInfoReq.brq_channel = "BACKOFFICE";

@@ -67,11 +67,11 @@ namespace CynoRio.BuckarooNVP
 
             List<KeyValuePair<string, string>> dataFields = data.ToSignatureList();
 
-            // CompareTo is culture sensitive; the order must match the server's or the signature
-            // differs.
+            // Ordinal, whatever the machine's culture; the order must match the server's or the
+            // signature differs.
             dataFields.Sort(delegate(KeyValuePair<string, string> firstpair, KeyValuePair<string, string> nextpair)
             {
-                return firstpair.Key.CompareTo(nextpair.Key);
+                return String.CompareOrdinal(firstpair.Key, nextpair.Key);
             }
             );
 
@@ -104,6 +104,7 @@ namespace CynoRio.BuckarooNVP
 
             byte[] utf8 = Encoding.UTF8.GetBytes(hash.ToString());
             byte[] hashMessage = theAlgorithmtype.ComputeHash(utf8);
+            theAlgorithmtype.Dispose();
             var result = new StringBuilder();
             foreach (var b in hashMessage)
             {

@@ -126,7 +126,8 @@ namespace CynoRio.BrineDor
                 }
             } // loop while bcontinue / report printing occurs
 
-
+            // Releases the browser's native window and COM resources after every print.
+            browser.Dispose();
             return bNoError;
         }
 

@@ -31,7 +31,7 @@ namespace CynoRio.BrineDor
         static public string CreateHtmlFromBase64(string imagestring)
         {
             byte[] codeBytes = System.Convert.FromBase64String(imagestring);
-            string realString = System.Text.Encoding.ASCII.GetString(codeBytes, 0, codeBytes.Length);
+            string realString = System.Text.Encoding.UTF8.GetString(codeBytes, 0, codeBytes.Length);
             // return bytearray to NAV
             return realString;
         }

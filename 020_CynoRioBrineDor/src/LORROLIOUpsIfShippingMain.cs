@@ -126,8 +126,7 @@ namespace CynoRio.BrineDor
             ok = ok ? StrLenValidate("Ship To City", IFShipTo.City, 1, 30, false) : ok;
             ok = ok ? StrLenValidate("Ship To StateProvinceCode", IFShipTo.StateProvinceCode, 2, 5, true) : ok;
             ok = ok ? StrLenValidate("Ship To Countrycode", IFShipTo.CountryCode, 2, 2, false) : ok;
-            // Same rule for the recipient. ShiptoParm.CountryCode keeps the case it is given, so
-            // "us" or "ca" does not trigger the required state check.
+            // Same rule for the recipient.
             if (IFShipTo.CountryCode == "US" || IFShipTo.CountryCode == "CA")
             {
                 ok = ok ? StrLenValidate("Ship To StateProvinceCode", IFShipTo.StateProvinceCode, 2, 5, false) : ok;
@@ -138,10 +137,12 @@ namespace CynoRio.BrineDor
             ok = ok ? StrLenValidate("Ship To Phone Number", IFShipTo.PhoneNumber, 1, 15, true) : ok;
             ok = ok ? StrLenValidate("Ship To E-Mail Address", IFShipTo.EMailAddress, 1, 50, true) : ok;
             
-            // A shipment without packages fails. This branch leaves sLastError unchanged, so the
-            // logged message may come from an earlier call.
-            if (IFPackage.Count == 0)
+            // A shipment without packages fails.
+            if (IFPackage.Count == 0 && ok)
+            {
+                sLastError = "Shipment has no packages";
                 ok = false;
+            }
 
             // Moving the cursor changes what the IFPackage per-package properties read. After the
             // loop the cursor stays on the last package.
@@ -157,10 +158,14 @@ namespace CynoRio.BrineDor
                 ok = ok ? StrLenValidate("Package reference code", IFPackage.Referencecode, 1, 2, true) : ok;
                 ok = ok ? StrLenValidate("Package referencenumber", IFPackage.Referencenumber, 1, 35, true) : ok;
             }
-            // With any return service the package description becomes required. This reads the
-            // package the cursor is on, which is the last one after the loop above.
+            // With any return service the package description becomes required on every package.
+            // After this loop too the cursor stays on the last package.
             if (IFReturnShipment.ReturnShipType != ReturnShipmentParm.RetShipTypes.NoReturnService)
-                ok = ok ? StrLenValidate("Package Description", IFPackage.Description, 1, 35, false) : ok;
+                for (int i = 0; i < IFPackage.Count; i++)
+                {
+                    IFPackage.CurrentPackage = i;
+                    ok = ok ? StrLenValidate("Package Description", IFPackage.Description, 1, 35, false) : ok;
+                }
 
             // An electronic return label is delivered by e-mail, so both the recipient and sender
             // addresses are required for it.
@@ -590,13 +595,11 @@ namespace CynoRio.BrineDor
 
                 // Only digits are kept. Any other value is logged as critical and replaced by an
                 // empty string, so the code is dropped rather than sent. An empty string also
-                // fails the pattern and is logged.
+                // fails the pattern and is logged; null clears the code.
                 set
                 {
                     ePRAReleaseCode = value;
-                    // Regex.IsMatch throws ArgumentNullException for null input, so assigning null
-                    // raises an exception instead of clearing the code.
-                    if (!System.Text.RegularExpressions.Regex.IsMatch(ePRAReleaseCode, "^\\d+$"))
+                    if (ePRAReleaseCode != null && !System.Text.RegularExpressions.Regex.IsMatch(ePRAReleaseCode, "^\\d+$"))
                     {
                         LORROLIOUpsParameters.Instance.LogError(LORROLIOUpsParameters.LogLevel.critical, String.Format("Accesspoint package release code should only contain numbers: {0}. Is will be ignored.", ePRAReleaseCode));
                         ePRAReleaseCode = String.Empty;
@@ -813,7 +816,7 @@ namespace CynoRio.BrineDor
             }
 
             /// <summary>
-            /// Unlike the shipper, this setter keeps the case as given.
+            /// As for the shipper, the code is stored in upper case.
             /// </summary>
             public string CountryCode
             {
@@ -823,7 +826,7 @@ namespace CynoRio.BrineDor
                 }
                 set
                 {
-                    countryCode = value;;
+                    countryCode = value == null ? value : value.ToUpper();
                 }
             }
 

@@ -448,7 +448,7 @@ namespace CynoRio.BrineDor
             request.Shipment = shipment;
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback = myValidation;
-            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             lastError = string.Empty;
             errorFound = false;
             try

@@ -240,7 +240,11 @@ namespace CynoRio
             Payment paymentService = new Payment();
             NetworkCredential myNetworkCredential = new NetworkCredential(User, Password);
             paymentService.Credentials = myNetworkCredential;
-            paymentService.Url = BaseUrl;
+            // As in DoRefund, an empty BaseUrl keeps the endpoint from settings.
+            if ((BaseUrl != null) && (BaseUrl.Length > 0))
+            {
+                paymentService.Url = BaseUrl;
+            }
             ModificationResult mr = paymentService.cancelOrRefund(refundOrCancelRequest);
             NewPspReference = mr.pspReference;
             responseString = mr.response;
@@ -278,14 +282,14 @@ namespace CynoRio
 
         /// <summary>
         /// Each element starts on a new line indented by three spaces. A null field adds nothing,
-        /// giving an empty element.
+        /// giving an empty element; &amp;, &lt;, &gt; and quotes in a field are escaped.
         /// </summary>
         private void GetStrHelper(StringBuilder xb, string fieldname, string field)
         {
             xb.Append("   \n<");
             xb.Append(fieldname);
             xb.Append(">");
-            xb.Append(field);
+            xb.Append(System.Security.SecurityElement.Escape(field));
             xb.Append("</");
             xb.Append(fieldname);
             xb.Append(">");

@@ -162,23 +162,28 @@ namespace CynoRio.IxroTix
         /// <returns>MethodInfo of type MethodInfo with all information required to run the method.</returns>
         private MethodInfo GetMethod(object obj, Type type, string methodName, List<object> parameters) 
         {
-            // Exact lookup uses each argument's runtime type, so a null argument throws
-            // NullReferenceException here before any overload search. An empty list looks up the
+            // Exact lookup uses each argument's runtime type; with a null argument, which has no
+            // type, only the overload search below runs. An empty list looks up the
             // parameterless overload.
-            MethodInfo method = (type ?? obj.GetType()).GetMethod(methodName, parameters.Select(p => p.GetType()).ToArray());
+            MethodInfo method = parameters.Contains(null) ? null : (type ?? obj.GetType()).GetMethod(methodName, parameters.Select(p => p.GetType()).ToArray());
             if (method == null)
                 method = GetMethodSmart(type ?? obj.GetType(), methodName, parameters);
+            if (method == null)
+                throw new MissingMethodException((type ?? obj.GetType()).FullName, methodName);
 
             if (method.IsGenericMethod)
             {
                 Type[] methodParams = method.GetGenericArguments();
                 for(int i=0;i<methodParams.Length;i++)
                 {
-                    // Open type parameters have a null FullName. A parameter whose base type is
-                    // object, for example an unconstrained T, is closed as object, so
-                    // Foo<T>(IEnumerable<T>) runs as Foo<object>. Other type parameters stay open,
-                    // and MakeGenericMethod then fails.
-                    if (String.IsNullOrEmpty(methodParams[i].FullName) && methodParams[i].BaseType == typeof(object))
+                    // A type parameter is taken from the argument it types, so
+                    // Foo<T>(IEnumerable<T>) with a List<int> runs as Foo<int>. One that no
+                    // argument gives is closed as object when its base type is object (an
+                    // unconstrained T); otherwise it stays open, and MakeGenericMethod then fails.
+                    Type inferred = InferTypeArgument(methodParams[i], method.GetParameters(), parameters);
+                    if (inferred != null)
+                        methodParams[i] = inferred;
+                    else if (String.IsNullOrEmpty(methodParams[i].FullName) && methodParams[i].BaseType == typeof(object))
                         methodParams[i] = typeof(object);
                 }
                 method = method.MakeGenericMethod(methodParams);
@@ -190,7 +195,7 @@ namespace CynoRio.IxroTix
         /// Fallback when the exact lookup fails. Returns the first overload in GetMethods order
         /// whose parameter count matches and whose every parameter passes the check below, so with
         /// several candidates the chosen one depends on reflection order. Returns null when none
-        /// match, and GetMethod then throws on method.IsGenericMethod.
+        /// match, and GetMethod then throws MissingMethodException.
         /// </summary>
         private MethodInfo GetMethodSmart(Type type, string methodName, List<object> parameters)
         {
@@ -208,14 +213,46 @@ namespace CynoRio.IxroTix
                             // The argument fits when the parameter type is assignable from the
                             // argument type. For a generic parameter such as IEnumerable<T>, a
                             // List<int> argument matches through its implemented interfaces instead.
-                            found &= methodParameters[i].ParameterType.IsAssignableFrom(parameters[i].GetType()) ||
-                                (methodParameters[i].ParameterType.IsGenericType &&
-                                    IsAssignableToGenericType(parameters[i].GetType(), methodParameters[i].ParameterType));
+                            // A null argument fits a reference or Nullable parameter.
+                            if (parameters[i] == null)
+                                found &= !methodParameters[i].ParameterType.IsValueType || Nullable.GetUnderlyingType(methodParameters[i].ParameterType) != null;
+                            else
+                                found &= methodParameters[i].ParameterType.IsAssignableFrom(parameters[i].GetType()) ||
+                                    (methodParameters[i].ParameterType.IsGenericType &&
+                                        IsAssignableToGenericType(parameters[i].GetType(), methodParameters[i].ParameterType));
                         }
                     }
                     if (found)
                         return method;
                 }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The type that the arguments give a method's type parameter: the argument's own type
+        /// where the parameter is typed by it directly, else the matching type argument of the
+        /// argument's type, its base types or interfaces (List&lt;int&gt; for IEnumerable&lt;T&gt;
+        /// gives int). Null when no argument tells.
+        /// </summary>
+        static Type InferTypeArgument(Type typeParameter, ParameterInfo[] methodParameters, List<object> parameters)
+        {
+            for (int i = 0; i < methodParameters.Length; i++)
+            {
+                Type parameterType = methodParameters[i].ParameterType;
+                if (parameters[i] == null)
+                    continue;
+                if (parameterType == typeParameter)
+                    return parameters[i].GetType();
+                if (!parameterType.IsGenericType)
+                    continue;
+                int position = Array.IndexOf(parameterType.GetGenericArguments(), typeParameter);
+                if (position < 0)
+                    continue;
+                for (Type given = parameters[i].GetType(); given != null; given = given.BaseType)
+                    foreach (Type candidate in given.GetInterfaces().Concat(new[] { given }))
+                        if (candidate.IsGenericType && candidate.GetGenericTypeDefinition() == parameterType.GetGenericTypeDefinition())
+                            return candidate.GetGenericArguments()[position];
             }
             return null;
         }

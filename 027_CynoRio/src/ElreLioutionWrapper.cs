@@ -390,14 +390,14 @@ namespace CynoRio
                 }
                 else if (myReader.GetFieldType(fieldno) == typeof(Int64))
                 {
-                    // The cast truncates silently; values outside Int32 wrap instead of failing.
-                    ret = (Int32)myReader.GetInt64(fieldno);
+                    // A value outside Int32 throws OverflowException, caught below as code 2.
+                    ret = checked((Int32)myReader.GetInt64(fieldno));
                 }
                 else if (myReader.GetFieldType(fieldno) == typeof(string))
                 {
                     string s = myReader.GetString(fieldno);
                     // A text with a separator goes through GetDecimalValue and is truncated, e.g.
-                    // "12.9" gives 12; a comma fails there because parsing is invariant culture.
+                    // "12.9" gives 12; a comma fails there because only a decimal point is allowed.
                     if (s.Contains('.') | s.Contains(','))
                     {
                         // This nested call resets and may set the error fields itself; an error
@@ -419,9 +419,10 @@ namespace CynoRio
                 _lastError = String.Format("Field: {0}, GetIntegerValue failed. ", fieldno) + e.Message;
                 if (e.InnerException != null)
                     _lastError = _lastError + "Inner: " + e.InnerException.Message;
-                // GetFieldType runs again inside the handler, so a bad field number throws out of
-                // this method instead of returning 0.
-                _lastError = _lastError + "Type: " + myReader.GetFieldType(fieldno).ToString();
+                // The field type is only added for a field that the open reader has, so a bad field
+                // number or a missing reader still returns 0.
+                if (myReader != null && !myReader.IsClosed && fieldno >= 0 && fieldno < myReader.FieldCount)
+                    _lastError = _lastError + "Type: " + myReader.GetFieldType(fieldno).ToString();
                 _stackTrace = e.StackTrace;
                 _errorCode = 2;
                 ret = 0;
@@ -458,8 +459,8 @@ namespace CynoRio
                 }
                 else if (myReader.GetFieldType(fieldno) == typeof(string))
                 {
-                    // Invariant culture: "1.5" parses, "1,5" fails.
-                    ret = decimal.Parse(myReader.GetString(fieldno), CultureInfo.InvariantCulture);
+                    // Invariant culture without thousands separators: "1.5" parses, "1,5" fails.
+                    ret = decimal.Parse(myReader.GetString(fieldno), NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -468,8 +469,10 @@ namespace CynoRio
             }
             catch (Exception e)
             {
-                // As in GetIntegerValue, an invalid field number throws again here.
-                _lastError = "GetDecimalValue failed. " + e.Message + " type: " + myReader.GetFieldType(fieldno).ToString();
+                // As in GetIntegerValue, the type is only added for a field the open reader has.
+                _lastError = "GetDecimalValue failed. " + e.Message;
+                if (myReader != null && !myReader.IsClosed && fieldno >= 0 && fieldno < myReader.FieldCount)
+                    _lastError = _lastError + " type: " + myReader.GetFieldType(fieldno).ToString();
                 _stackTrace = e.StackTrace;
                 _errorCode = 2;
                 ret = 0;

@@ -188,7 +188,7 @@ namespace CynoRio
         /// <summary>
         /// Sends the basic email.
         /// </summary>
-        /// <remarks>NOTE: This assumes defaults where: Port = 25, UseSSL= false, UsePickupLocation= false, UseCredentials= true</remarks>
+        /// <remarks>NOTE: This assumes defaults where: Port = 25, UseSSL= false (true with a user name), UsePickupLocation= false, UseCredentials= true</remarks>
         /// <param name="Server">The server.</param>
         /// <param name="UseDefaultCredentials">if set to <c>true</c> [use default credentials].</param>
         /// <param name="Username">The username.</param>
@@ -366,9 +366,6 @@ namespace CynoRio
             set
             {
                 if (mailMessage == null)
-                    return;
-
-                if (mailMessage.SubjectEncoding == null)
                     return;
 
                 // DEFAULT has no case and so leaves the current encoding unchanged. It cannot be
@@ -669,9 +666,6 @@ namespace CynoRio
             set
             {
                 if (mailMessage == null)
-                    return;
-
-                if (mailMessage.BodyEncoding == null)
                     return;
 
                 // As with the subject, DEFAULT leaves the current body encoding unchanged.
@@ -1005,7 +999,7 @@ namespace CynoRio
         /// <summary>
         /// Sends the basic email.
         /// </summary>
-        /// <remarks>NOTE: This assumes defaults where: Port = 25, UseSSL= false, UsePickupLocation= false, UseCredentials= true</remarks>
+        /// <remarks>NOTE: This assumes defaults where: Port = 25, UseSSL= false (true with a user name), UsePickupLocation= false, UseCredentials= true</remarks>
         /// <param name="Server">The server.</param>
         /// <param name="UseDefaultCredentials">if set to <c>true</c> [use default credentials].</param>
         /// <param name="Username">The username.</param>
@@ -1031,10 +1025,12 @@ namespace CynoRio
             Smtp.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
 
             // Explicit credentials are built only when default credentials are off. A null
-            // Username or Password is passed straight to NetworkCredential.
+            // Username or Password is passed straight to NetworkCredential. With a user name the
+            // mail only goes over an encrypted connection (STARTTLS).
             if (!Smtp.UseDefaultCredentials)
             {
                 Smtp.Credentials = new System.Net.NetworkCredential(Username, Password);
+                Smtp.EnableSsl = !String.IsNullOrEmpty(Username);
             }
 
             try

@@ -7,6 +7,9 @@ namespace CynoRio
     /// </summary>
     public static class ZalnoFen
     {
+        // One lock for every flag: the flag strings are reassigned, so they cannot be locked on.
+        static readonly object zetLock = new object();
+
         public static string homeLocation;
         static string magzettenHomeLocation = "ja";
 
@@ -26,15 +29,11 @@ namespace CynoRio
         {
             // The read re-allows the next set. Example: set "A" returns true, set "B" returns
             // false, get returns "A", then set "B" returns true.
-            lock (magzettenHomeLocation) magzettenHomeLocation = "ja";
-            return homeLocation;
+            lock (zetLock) { magzettenHomeLocation = "ja"; return homeLocation; }
         }
         public static bool setHomeLocation(string theHomeLocation)
         {
-            // The lock object is the flag string itself, and the block reassigns that field. A
-            // caller arriving afterwards can lock a different string instance than one already
-            // inside.
-            lock (magzettenHomeLocation)
+            lock (zetLock)
                 if (magzettenHomeLocation == "ja")
                 {
                     magzettenHomeLocation = "nee";
@@ -51,12 +50,11 @@ namespace CynoRio
 
         public static string getColor()
         {
-            lock (magzetten) magzetten = "ja";
-            return color;
+            lock (zetLock) { magzetten = "ja"; return color; }
         }
         public static bool setColor(string theColor)
         {
-            lock (magzetten)
+            lock (zetLock)
                 if (magzetten == "ja")
                 {
                     magzetten = "nee";
@@ -79,12 +77,11 @@ namespace CynoRio
         
         public static string getColorGroup()
         {
-            lock (magzettenColorGroup) magzettenColorGroup = "ja";
-            return ColorGroup;
+            lock (zetLock) { magzettenColorGroup = "ja"; return ColorGroup; }
         }
         public static bool setColorGroup(string theColorGroup)
         {
-            lock (magzettenColorGroup)
+            lock (zetLock)
                 if (magzettenColorGroup == "ja")
                 {
                     magzettenColorGroup = "nee";
@@ -105,12 +102,11 @@ namespace CynoRio
 
         public static string getSize()
         {
-            lock (magzettenSize) magzettenSize = "ja";
-            return size;
+            lock (zetLock) { magzettenSize = "ja"; return size; }
         }
         public static bool setSize(string theSize)
         {
-            lock (magzettenSize)
+            lock (zetLock)
                 if (magzettenSize == "ja")
                 {
                     magzettenSize = "nee";
@@ -131,12 +127,11 @@ namespace CynoRio
 
         public static string getSizeGroup()
         {
-            lock (magzettenSizeGroup) magzettenSizeGroup = "ja";
-            return sizeGroup;
+            lock (zetLock) { magzettenSizeGroup = "ja"; return sizeGroup; }
         }
         public static bool setSizeGroup(string theSizeGroup)
         {
-            lock (magzettenSizeGroup)
+            lock (zetLock)
                 if (magzettenSizeGroup == "ja")
                 {
                     magzettenSizeGroup = "nee";

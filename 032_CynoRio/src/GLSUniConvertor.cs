@@ -144,6 +144,10 @@ namespace CynoRio
             {
                 throw new Exception("Customer number must be 8 digits wide!");
             }
+            if (shipmentcount > 99999)
+            {
+                throw new Exception("Shipment count must be at most 5 digits wide!");
+            }
             int i;
 
 

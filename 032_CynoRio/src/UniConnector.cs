@@ -468,10 +468,9 @@ namespace CynoRio
 
 
         /// <summary>
-        /// Static, so every connector instance shares this buffer; exchanges running at the same
-        /// time on different instances overwrite each other's data.
+        /// One buffer per connector, so exchanges on different instances keep their own data.
         /// </summary>
-        private static byte[] InputBuffer = new byte[InputBuffSize];
+        private byte[] InputBuffer = new byte[InputBuffSize];
 
 
     }

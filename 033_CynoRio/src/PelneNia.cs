@@ -72,9 +72,8 @@ namespace CynoRio
         public string ReplacePart(string strString, string strSearch)
         {
             StringBuilder sbBuilder = new StringBuilder(strString);
-            // The range covers only the first character, so removal happens only when strSearch is
-            // that one character.
-            sbBuilder.Replace(strSearch, string.Empty, 0, 1);
+            // Every occurrence of strSearch is removed.
+            sbBuilder.Replace(strSearch, string.Empty);
             return sbBuilder.ToString();
         }
 

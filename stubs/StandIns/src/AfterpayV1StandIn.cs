@@ -1,6 +1,6 @@
 // Stand-in for the Afterpay (acceptgirodienst) order management service v1 that 005 (VelreVel) calls:
 // SOAP 1.1 RPC/encoded createInvoice, cancelOrder, refundInvoice. Knows the merchant's password and the
-// orders it was seeded with; keeps invoices, cancellations and refunds; answers OrderManagementResult
+// orders it was seeded with; keeps invoices, cancellations and refunded lines; answers OrderManagementResult
 // (result 0, or a failure with field name and text).
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +19,7 @@ namespace StandIns
             public string Number, Invoice;
             public int Amount, Refunded;
             public bool Cancelled;
+            public List<XElement> RefundedLines = new List<XElement>();
         }
 
         readonly int merchantId;
@@ -92,7 +93,10 @@ namespace StandIns
                     code = 2; field = "orderlines"; failure = "Refund amount " + amount + " not possible";
                 }
                 else
+                {
                     order.Refunded += amount;
+                    order.RefundedLines.AddRange(lines.Elements().Select(Resolve));
+                }
             }
             else
                 throw new SoapFault("Client", "Unknown operation " + op);

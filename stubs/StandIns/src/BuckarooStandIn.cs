@@ -51,7 +51,7 @@ namespace StandIns
             string Get(string k) { string v; return fields.TryGetValue(k, out v) ? v : ""; }
             string signed = string.Concat(fields
                 .Where(f => (f.Key.StartsWith("brq_") && f.Key != "brq_signature") || f.Key.StartsWith("add_") || f.Key.StartsWith("cust"))
-                .OrderBy(f => f.Key, StringComparer.InvariantCulture).Select(f => f.Key + "=" + f.Value)) + secretKey;
+                .OrderBy(f => f.Key, StringComparer.Ordinal).Select(f => f.Key + "=" + f.Value)) + secretKey;
             string sign = Get("brq_signature");
             var answer = new List<KeyValuePair<string, string>>();
             void Add(string k, string v) { answer.Add(new KeyValuePair<string, string>(k, v)); }

@@ -14,7 +14,7 @@ namespace StandIns
     {
         public class Transaction
         {
-            public string PayId, OrderId;
+            public string PayId, OrderId, Currency;
             public int Amount, Refunded, Maintenances;
         }
 
@@ -29,9 +29,9 @@ namespace StandIns
             this.shaKey = shaKey;
         }
 
-        public void AddTransaction(string payId, string orderId, int amount)
+        public void AddTransaction(string payId, string orderId, int amount, string currency = "EUR")
         {
-            transactions[payId] = new Transaction { PayId = payId, OrderId = orderId, Amount = amount };
+            transactions[payId] = new Transaction { PayId = payId, OrderId = orderId, Amount = amount, Currency = currency };
         }
 
         public Transaction Find(string payId)
@@ -66,6 +66,8 @@ namespace StandIns
                     Answer(ctx, null, "0", "50001130", "unknown order/1/i");
                 else if (Get("OPERATION") != "RFD" || !int.TryParse(Get("AMOUNT"), out amount) || amount <= 0 || amount > t.Amount - t.Refunded)
                     Answer(ctx, t, "0", "50001127", "Amount exceeds the amount left to refund");
+                else if (Get("CURRENCY") != t.Currency)
+                    Answer(ctx, t, "0", "50001128", "Currency differs from the transaction's " + t.Currency);
                 else
                 {
                     t.Refunded += amount;
@@ -82,7 +84,7 @@ namespace StandIns
                 + Attr("orderID", t == null ? "" : t.OrderId) + Attr("PAYID", t == null ? "" : t.PayId)
                 + Attr("PAYIDSUB", t == null || t.Maintenances == 0 ? "" : t.Maintenances.ToString())
                 + Attr("NCSTATUS", ncError == "0" ? "0" : "5") + Attr("NCERROR", ncError) + Attr("NCERRORPLUS", ncErrorPlus)
-                + Attr("STATUS", status) + Attr("amount", amount != 0 ? amount : t == null ? 0 : t.Amount) + Attr("currency", "EUR")
+                + Attr("STATUS", status) + Attr("amount", amount != 0 ? amount : t == null ? 0 : t.Amount) + Attr("currency", t == null ? "EUR" : t.Currency)
                 + "></ncresponse>";
             Reply(ctx, 200, "text/xml", xml);
         }

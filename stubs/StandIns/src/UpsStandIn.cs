@@ -67,7 +67,7 @@ namespace StandIns
 
         static string Base64(string text)
         {
-            return Convert.ToBase64String(Encoding.ASCII.GetBytes(text));
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
 
         static string Label(string trackingNumber, XElement shipTo, string service)
@@ -150,7 +150,7 @@ namespace StandIns
                         new XElement(Ship + "GraphicImage", Label(n, shipTo, service)),
                         new XElement(Ship + "HTMLImage", Base64("<html><head><title>UPS label " + n + "</title></head><body><img src=\"label" + n + ".gif\" width=\"400\"/></body></html>"))),
                     new XElement(Ship + "ShippingReceipt", new XElement(Ship + "ImageFormat", new XElement(Ship + "Code", "HTML")),
-                        new XElement(Ship + "GraphicImage", Base64("<html><body><h1>UPS receipt</h1><p>Tracking number " + n + "</p><p>Shipper " + account + "</p></body></html>"))))),
+                        new XElement(Ship + "GraphicImage", Base64("<html><body><h1>UPS receipt</h1><p>Tracking number " + n + "</p><p>Shipper " + account + "</p><p>Ship to " + Path(shipTo, "Name") + "</p></body></html>"))))),
                 new XElement(Ship + "LabelURL", BaseUrl + "label/" + shipmentId),
                 cod ? new XElement(Ship + "CODTurnInPage", new XElement(Ship + "ImageFormat", new XElement(Ship + "Code", "HTML")),
                     new XElement(Ship + "GraphicImage", Base64("<html><body><h1>COD turn-in page</h1><p>Shipment " + shipmentId + "</p><p>Amount "
