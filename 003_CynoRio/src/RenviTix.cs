@@ -83,8 +83,7 @@ namespace CynoRio
                     string message = string.Format("{0}: {1} [{2}]", this.ErrorNumber, this.ErrorMessage, this.Description);
                     // NavError is capped at 250 characters, for example a 300 character message
                     // keeps its first 250; shorter messages pass through unchanged.
-                    string iret = (message.Length > 250) ? message.Substring(0, 250) : message;
-                    return iret;
+                    return (message.Length > 250) ? message.Substring(0, 250) : message;
                 }
             }
 
@@ -288,10 +287,8 @@ namespace CynoRio
 
         private static BarcodeWebServiceClient CreateRealWebserviceClient(string url)
         {
-            var isempty = string.IsNullOrEmpty(url);
-
             // An empty endpoint setting falls back to the built in address.
-            if (isempty)
+            if (string.IsNullOrEmpty(url))
             {
                 // do it the original way
                 url = @"https://ditisnietdegoedeurl.example:443/niet/goed/";
