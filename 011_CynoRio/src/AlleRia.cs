@@ -145,7 +145,7 @@ namespace CynoRio
             xmlknown = string.IsNullOrEmpty(apiKey) ? xmlStr : xmlStr.Replace(XmlEscape(apiKey), "***");
             
             // prepare the web post
-            request.ContentLength = (long)Encoding.UTF8.GetByteCount(xmlStr);
+            request.ContentLength = Encoding.UTF8.GetByteCount(xmlStr);
             request.ContentType = "application/x-www-form-urlencoded";
             StreamWriter writer = new StreamWriter(request.GetRequestStream());
             writer.Write(xmlStr);
@@ -321,7 +321,7 @@ namespace CynoRio
             // generate url request
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ConnectUrl);
             request.Method = "POST";
-            request.ContentLength = (long)Encoding.UTF8.GetByteCount(xmlstr);
+            request.ContentLength = Encoding.UTF8.GetByteCount(xmlstr);
             request.ContentType = "application/x-www-form-urlencoded";
             StreamWriter writer = new StreamWriter(request.GetRequestStream());
             writer.Write(xmlstr);
