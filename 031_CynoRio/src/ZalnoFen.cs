@@ -14,7 +14,7 @@ namespace CynoRio
         static string magzettenHomeLocation = "ja";
 
         public static string color;
-        static string magzetten = "ja";
+        static string magzettenColor = "ja";
         public static string ColorGroup;
         static string magzettenColorGroup = "ja";
         public static string size;
@@ -50,14 +50,14 @@ namespace CynoRio
 
         public static string getColor()
         {
-            lock (zetLock) { magzetten = "ja"; return color; }
+            lock (zetLock) { magzettenColor = "ja"; return color; }
         }
         public static bool setColor(string theColor)
         {
             lock (zetLock)
-                if (magzetten == "ja")
+                if (magzettenColor == "ja")
                 {
-                    magzetten = "nee";
+                    magzettenColor = "nee";
                     color = theColor;
                     return true;
                 }
