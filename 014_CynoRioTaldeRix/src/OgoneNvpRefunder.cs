@@ -423,12 +423,12 @@ namespace CynoRio.TaldeRix
           lastErrorMessage = response.GetValue("NCERROR");
         }
         notificationReference = response.GetValue("PAYID");
-        string payssub = response.GetValue("PAYIDSUB");
-        if( payssub.Length > 0)
+        string payIdSub = response.GetValue("PAYIDSUB");
+        if( payIdSub.Length > 0)
         {
           // The reference has the form PAYID~PAYIDSUB, e.g. "1234~2", or just PAYID when no sub id
           // came back.
-          notificationReference += ("~" + payssub);
+          notificationReference += ("~" + payIdSub);
         }
       }
       else
