@@ -118,12 +118,12 @@ namespace CynoRio
 
         }
 
-        public Boolean CheckValidEmailAddresses(string SemiColonSeperatedEmailAdresses)
+        public Boolean CheckValidEmailAddresses(string CommaSeparatedEmailAddresses)
         {
             Boolean TempValue = true;
             // Splits on commas only. Spaces stay part of each piece and fail the check, and an
             // empty input yields one empty piece, so it returns false.
-            foreach (string EMailAddress in SemiColonSeperatedEmailAdresses.Split(','))
+            foreach (string EMailAddress in CommaSeparatedEmailAddresses.Split(','))
             {
                 if (!CheckValidEmail(EMailAddress))
                 {
