@@ -16,9 +16,7 @@ namespace CynoRio.BuckarooNVP
         /// </summary>
         public static string AmountToString(double Amount)
         {
-            string ret;
-            ret = Amount.ToString("F", CultureInfo.CreateSpecificCulture("en-US"));
-            return ret;
+            return Amount.ToString("F", CultureInfo.CreateSpecificCulture("en-US"));
         }
 
         /// <summary>
@@ -27,9 +25,7 @@ namespace CynoRio.BuckarooNVP
         /// </summary>
         public static double StringToAmount(string strAmount)
         {
-            string amount = strAmount;
-            double ret = Double.Parse(amount, CultureInfo.CreateSpecificCulture("en-US"));
-            return ret;
+            return Double.Parse(strAmount, CultureInfo.CreateSpecificCulture("en-US"));
         }
     }
 }

@@ -224,11 +224,11 @@ namespace CynoRio.BuckarooNVP
             req.LogFileName = LogFile;
             req.LoggingEnabled = EnableLogging;
 
-            BuckarooSigner bss = new BuckarooSigner(req);
-            bss.BuckarooHashAlgorithm = BuckarooHashAlgorithm;
+            BuckarooSigner signer = new BuckarooSigner(req);
+            signer.BuckarooHashAlgorithm = BuckarooHashAlgorithm;
             // The signed request returned by DoSign replaces the unsigned one and is the one that
             // gets sent.
-            req = (BuckarooNvpRequest)bss.DoSign(presharedkey);
+            req = (BuckarooNvpRequest)signer.DoSign(presharedkey);
 
             if (EnableLogging)
             {

@@ -317,12 +317,12 @@ namespace CynoRio.BuckarooNVP
 			}
 			refundInfoReq.LogFileName = logFile;
 			refundInfoReq.LoggingEnabled = enableLogging;
-			BuckarooSigner bss = new BuckarooSigner(refundInfoReq);
-			bss.BuckarooHashAlgorithm = BuckarooHashAlgorithm;
+			BuckarooSigner signer = new BuckarooSigner(refundInfoReq);
+			signer.BuckarooHashAlgorithm = BuckarooHashAlgorithm;
 			// DoSign returns the request that is sent, so the signed result replaces the local
 			// reference. Every field must be added before this call or it stays outside the
 			// signature.
-			refundInfoReq = (BuckarooNvpRequest)bss.DoSign(presharedkey);
+			refundInfoReq = (BuckarooNvpRequest)signer.DoSign(presharedkey);
 			if (enableLogging)
 			{
 				refundInfoReq.AddLogLine(string.Format("Using encryption: {0}", this.BuckarooHashAlgorithmString));
@@ -409,9 +409,9 @@ namespace CynoRio.BuckarooNVP
 				}
 			}
 
-			BuckarooSigner bss = new BuckarooSigner(req);
-			bss.BuckarooHashAlgorithm = BuckarooHashAlgorithm;
-			req = (BuckarooNvpRequest)bss.DoSign(presharedkey);
+			BuckarooSigner signer = new BuckarooSigner(req);
+			signer.BuckarooHashAlgorithm = BuckarooHashAlgorithm;
+			req = (BuckarooNvpRequest)signer.DoSign(presharedkey);
 
 			if (enableLogging)
 			{

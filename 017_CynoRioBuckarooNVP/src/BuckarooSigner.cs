@@ -88,23 +88,23 @@ namespace CynoRio.BuckarooNVP
             hash.Append(PreSharedKey);
             
             // An algorithm outside the three cases leaves this null and ComputeHash throws.
-            HashAlgorithm theAlgorithmtype = null;
+            HashAlgorithm hashProvider = null;
             switch(theAlgorithm)
             {
               case BuckarooHashAlgorithmType.SHA1:
-                theAlgorithmtype = new SHA1CryptoServiceProvider();
+                hashProvider = new SHA1CryptoServiceProvider();
                 break;
               case BuckarooHashAlgorithmType.SHA256:
-                theAlgorithmtype = new SHA256CryptoServiceProvider();
+                hashProvider = new SHA256CryptoServiceProvider();
                 break;
               case BuckarooHashAlgorithmType.SHA512:
-                theAlgorithmtype = new SHA512CryptoServiceProvider();
+                hashProvider = new SHA512CryptoServiceProvider();
                 break;
             }
 
             byte[] utf8 = Encoding.UTF8.GetBytes(hash.ToString());
-            byte[] hashMessage = theAlgorithmtype.ComputeHash(utf8);
-            theAlgorithmtype.Dispose();
+            byte[] hashMessage = hashProvider.ComputeHash(utf8);
+            hashProvider.Dispose();
             var result = new StringBuilder();
             foreach (var b in hashMessage)
             {
