@@ -285,11 +285,9 @@ namespace CynoRio
             baseBytes[4] = Convert.ToByte(id & 0x000000FF);
             baseBytes[5] = Convert.ToByte((id >> 8) & 0x000000FF);
 
-            Guid myGuid = new Guid(baseBytes);
-            myGuid.Equals(g);
+            Guid expectedGuid = new Guid(baseBytes);
 
-
-            if (myGuid.Equals(g))
+            if (expectedGuid.Equals(g))
                 return true;
             else
                 return false;
@@ -318,11 +316,9 @@ namespace CynoRio
             baseBytes[4] = Convert.ToByte(id & 0x000000FF);
             baseBytes[5] = Convert.ToByte((id >> 8) & 0x000000FF);
 
-            Guid myGuid = new Guid(baseBytes);
-            myGuid.Equals(g);
+            Guid expectedGuid = new Guid(baseBytes);
 
-
-            if (myGuid.Equals(g))
+            if (expectedGuid.Equals(g))
                 return true;
             else
                 return false;
@@ -330,7 +326,6 @@ namespace CynoRio
 
         bool IdMatch(int id, string str, bool WithOffset)
         {
-            Guid g = TryGuid(str);
             if (id == GetIdOfGuid(str, WithOffset))
                 return true;
             else
@@ -508,8 +503,7 @@ namespace CynoRio
         {
             try
             {
-                Guid g = new Guid(str);
-                return g;
+                return new Guid(str);
             }
             catch (ArgumentNullException)
             {
