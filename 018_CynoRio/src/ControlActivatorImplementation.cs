@@ -66,10 +66,10 @@ namespace CynoRio
         {
             int nValue;
 
-            string ptr = GetValuePart(partName, where);
-            if (ptr.Length > 0)
+            string valuePart = GetValuePart(partName, where);
+            if (valuePart.Length > 0)
             {
-                if (int.TryParse(ptr, out nValue))
+                if (int.TryParse(valuePart, out nValue))
                     return nValue;
             }
             return 0;
