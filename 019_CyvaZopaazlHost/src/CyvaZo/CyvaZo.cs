@@ -86,19 +86,19 @@ namespace CyvaZo
             byte[] input = System.Text.Encoding.ASCII.GetBytes(webshopid + password + orderReference);
             SHA1Managed sha1 = new SHA1Managed();
             byte[] output;
-            string sb1 = String.Empty;
+            string hashHex = String.Empty;
             output = sha1.ComputeHash(input);
 
             foreach (byte b in output)
             {
-                sb1 += b.ToString("X2");
+                hashHex += b.ToString("X2");
             }
 
             paazlHost.generateImageLabelsRequest request = new paazlHost.generateImageLabelsRequest();
             paazlHost.orderType order = new paazlHost.orderType();
 
             request.webshop = webshopid;
-            order.hash = sb1;
+            order.hash = hashHex;
             order.orderReference = orderReference;
             // A value of 0 means no target webshop. The Specified flag must be set, or the
             // value-type field is left out of the SOAP message.
@@ -143,26 +143,26 @@ namespace CyvaZo
 
                     if (image != null)
                     {
-                        string myfolder = folder;
-                        if (!myfolder.EndsWith("\\"))
+                        string fileName = folder;
+                        if (!fileName.EndsWith("\\"))
                         {
-                            myfolder += "\\";
+                            fileName += "\\";
                         }
                         // Files are named label<ref>.JPEG, then label<ref>1.JPEG and so on. For
                         // example, folder "C:\x" with reference "42" gives "C:\x\label42.JPEG" and
                         // "C:\x\label421.JPEG".
-                        myfolder = myfolder + "label" + orderReference;
+                        fileName = fileName + "label" + orderReference;
                         if (tel > 0)
                         {
-                            myfolder += tel.ToString();
+                            fileName += tel.ToString();
                         }
-                        myfolder += ".JPEG";
+                        fileName += ".JPEG";
 
-                        image.Save(myfolder);
+                        image.Save(fileName);
                         image.Dispose();
                         if (tel < 2)
                         {
-                            FileNames[tel] = myfolder;
+                            FileNames[tel] = fileName;
                         }
                         MaxLabels++;
                         tel++;
@@ -193,18 +193,18 @@ namespace CyvaZo
             byte[] input = System.Text.Encoding.ASCII.GetBytes(webshopid + password + orderReferenceTMP);
             SHA1Managed sha1 = new SHA1Managed();
             byte[] output;
-            string sb1 = String.Empty;
+            string hashHex = String.Empty;
             output = sha1.ComputeHash(input);
 
             foreach (byte b in output)
             {
-                sb1 += b.ToString("X2");
+                hashHex += b.ToString("X2");
             }
 
             paazlHost.orderRequest request = new paazlHost.orderRequest();
 
             // Make Token
-            request.hash = sb1;
+            request.hash = hashHex;
 
             request.webshop = webshopid;
             request.orderReference = orderReferenceTMP;
@@ -251,7 +251,7 @@ namespace CyvaZo
 
                 paazlHost.shippingOptionRequest shipoption = new paazlHost.shippingOptionRequest();
 
-                shipoption.hash = sb1; ;
+                shipoption.hash = hashHex;
                 shipoption.webshop = webshopid;
                 shipoption.orderReference = orderReferenceTMP;
                 shipoption.country = Country;
@@ -316,16 +316,16 @@ namespace CyvaZo
                     string orderReference = ExternalOrder;
 
                     byte[] input2 = System.Text.Encoding.ASCII.GetBytes(webshopid + password + orderReferenceTMP);
-                    SHA1Managed sha2 = new SHA1Managed();
+                    SHA1Managed commitSha1 = new SHA1Managed();
                     byte[] output2;
-                    string sb2 = String.Empty;
-                    output2 = sha2.ComputeHash(input2);
+                    string commitHashHex = String.Empty;
+                    output2 = commitSha1.ComputeHash(input2);
 
                     foreach (byte b in output2)
                     {
-                        sb2 += b.ToString("X2");
+                        commitHashHex += b.ToString("X2");
                     }
-                    request3.hash = sb2;
+                    request3.hash = commitHashHex;
                     request3.webshop = webshopid;
                     request3.orderReference = orderReference;
                     request3.pendingOrderReference = orderReferenceTMP;
@@ -442,17 +442,17 @@ namespace CyvaZo
             byte[] input = System.Text.Encoding.ASCII.GetBytes(webshopid + password + orderReference);
             SHA1Managed sha1 = new SHA1Managed();
             byte[] output;
-            string sb1 = String.Empty;
+            string hashHex = String.Empty;
             output = sha1.ComputeHash(input);
 
             foreach (byte b in output)
             {
-                sb1 += b.ToString("X2");
+                hashHex += b.ToString("X2");
             }
 
             //----------Initialize Soap
             paazlHost.changeOrderRequest request = new paazlHost.changeOrderRequest();
-            request.hash = sb1;
+            request.hash = hashHex;
             request.webshop = webshopid;
             request.orderReference = orderReference;
             if (targetWebshop != 0)
