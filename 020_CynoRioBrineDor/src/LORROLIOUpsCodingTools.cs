@@ -19,8 +19,7 @@ namespace CynoRio.BrineDor
             var memStream = new MemoryStream(codeBytes);
 
             // convert bytearray to image
-            Image returnImage = Image.FromStream(memStream);
-            return returnImage;
+            return Image.FromStream(memStream);
         }
 
         /// <summary>
@@ -31,9 +30,8 @@ namespace CynoRio.BrineDor
         static public string CreateHtmlFromBase64(string imagestring)
         {
             byte[] codeBytes = System.Convert.FromBase64String(imagestring);
-            string realString = System.Text.Encoding.UTF8.GetString(codeBytes, 0, codeBytes.Length);
-            // return bytearray to NAV
-            return realString;
+            // return the decoded text to NAV
+            return System.Text.Encoding.UTF8.GetString(codeBytes, 0, codeBytes.Length);
         }
 
         /// <summary>
@@ -43,17 +41,17 @@ namespace CynoRio.BrineDor
         static int CalculateCheckDigit(string trk)
         {
             int returnnumber = 0;
-            char[] arRrack = trk.ToUpper().ToCharArray();
+            char[] trackChars = trk.ToUpper().ToCharArray();
             int iStart_Weight = 1;
             int iSum = 0;
             int i = 0;
 
             // Accumulate
-            foreach (char cTrk in arRrack)
+            foreach (char trackChar in trackChars)
             {
                 if (iStart_Weight % 2 == 0)
                 {
-                    if (int.TryParse(cTrk.ToString(), out i))
+                    if (int.TryParse(trackChar.ToString(), out i))
                     {
                         iSum += 2 * i;
                     }
@@ -62,19 +60,19 @@ namespace CynoRio.BrineDor
                         // Letters map to a digit by (char code - 63) mod 10, e.g. 'A' is 65, so
                         // (65 - 63) % 10 = 2; input is upper-cased first so lower-case letters map
                         // the same way.
-                        int k = ((Convert.ToInt32(cTrk) - 63) % 10);
+                        int k = ((Convert.ToInt32(trackChar) - 63) % 10);
                         iSum += k * 2;
                     }
                 }
                 else
                 {
-                    if (int.TryParse(cTrk.ToString(), out i))
+                    if (int.TryParse(trackChar.ToString(), out i))
                     {
                         iSum += i;
                     }
                     else
                     {
-                        int k = ((Convert.ToInt32(cTrk) - 63) % 10);
+                        int k = ((Convert.ToInt32(trackChar) - 63) % 10);
                         iSum += k;
                     }
                 }
