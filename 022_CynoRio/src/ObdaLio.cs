@@ -188,8 +188,7 @@ namespace CynoRio
             refundRequest.originalReference = OriginalReference;
 
             Payment paymentService = new Payment();
-            NetworkCredential myNetworkCredential = new NetworkCredential(User, Password);
-            paymentService.Credentials = myNetworkCredential;
+            paymentService.Credentials = new NetworkCredential(User, Password);
             // When BaseUrl is empty, the endpoint read from settings in the Payment constructor
             // stays in force. Initialize leaves it empty, so that is the default unless BaseUrl or
             // TestAccount is set.
@@ -238,8 +237,7 @@ namespace CynoRio
 
             refundOrCancelRequest.originalReference = OriginalReference;
             Payment paymentService = new Payment();
-            NetworkCredential myNetworkCredential = new NetworkCredential(User, Password);
-            paymentService.Credentials = myNetworkCredential;
+            paymentService.Credentials = new NetworkCredential(User, Password);
             // As in DoRefund, an empty BaseUrl keeps the endpoint from settings.
             if ((BaseUrl != null) && (BaseUrl.Length > 0))
             {
