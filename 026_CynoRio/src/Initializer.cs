@@ -1,10 +1,5 @@
 namespace CynoRio
 {
-    #region Requires
-
-
-    #endregion
-
     /// <summary>
     /// Has no members; constructing it does nothing.
     /// </summary>
