@@ -451,11 +451,11 @@ namespace CynoRio
                 }
                 else if (myReader.GetFieldType(fieldno) == typeof(int))
                 {
-                    ret = (Decimal)myReader.GetInt32(fieldno);
+                    ret = myReader.GetInt32(fieldno);
                 }
                 else if (myReader.GetFieldType(fieldno) == typeof(Int64))
                 {
-                    ret = (Decimal)myReader.GetInt64(fieldno);
+                    ret = myReader.GetInt64(fieldno);
                 }
                 else if (myReader.GetFieldType(fieldno) == typeof(string))
                 {
