@@ -11,26 +11,26 @@ namespace ZalroZa.Maatwerk
         //Retrieve actual order status.
         public string OrderStatus(string url, string company, string user, string password, string identifier, string weborderno)
         {
-            string sResult = null;
+            string requestXml = null;
             string mRetVal = "";
            
             try
             {
                 // Request XML is built by plain concatenation, so identifier and weborderno go in
                 // unescaped; a value holding '<' or '&' changes the document the service receives.
-                sResult = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n";
-                sResult = sResult + "<orderstatusrequest>\n";
-                sResult = sResult + "  <correlationid>" + identifier + "</correlationid>\n";
-                sResult = sResult + "  <timestamp>" + DateTime.Now.ToString() + "</timestamp>\n";
-                sResult = sResult + "  <ordernumber>" + weborderno + "</ordernumber>\n";
-                sResult = sResult + "  <status></status>\n";
-                sResult = sResult + "</orderstatusrequest>\n";
+                requestXml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n";
+                requestXml = requestXml + "<orderstatusrequest>\n";
+                requestXml = requestXml + "  <correlationid>" + identifier + "</correlationid>\n";
+                requestXml = requestXml + "  <timestamp>" + DateTime.Now.ToString() + "</timestamp>\n";
+                requestXml = requestXml + "  <ordernumber>" + weborderno + "</ordernumber>\n";
+                requestXml = requestXml + "  <status></status>\n";
+                requestXml = requestXml + "</orderstatusrequest>\n";
 
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
                 req.Method = "POST";
                 // ContentLength must match the UTF-8 bytes StreamWriter writes by default, or the
                 // request fails.
-                req.ContentLength = Encoding.UTF8.GetByteCount(sResult);
+                req.ContentLength = Encoding.UTF8.GetByteCount(requestXml);
                 req.ContentType = "application/xml";
                 req.Accept = "application/xml";
                 // Company and user are joined with a comma into one user name for the service's
@@ -38,7 +38,7 @@ namespace ZalroZa.Maatwerk
                 req.Credentials = new NetworkCredential(company + "," + user, password);
 
                 StreamWriter streamOut = new StreamWriter(req.GetRequestStream());
-                streamOut.Write(sResult);
+                streamOut.Write(requestXml);
                 streamOut.Close();
 
                 string response;
@@ -71,7 +71,7 @@ namespace ZalroZa.Maatwerk
                     }
                     else if (doc.SelectSingleNode("orderstatusresponse/errors/error/errorcode/text()") != null)
                     {
-                        uRetVal = "Foutcode: " + doc.SelectSingleNode("orderstatusresponse/errors/error/errorcode/text()").Value.ToString();
+                        uRetVal = "Foutcode: " + doc.SelectSingleNode("orderstatusresponse/errors/error/errorcode/text()").Value;
                     }
                     mRetVal = uRetVal;
                 }
