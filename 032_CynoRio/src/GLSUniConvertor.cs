@@ -88,8 +88,7 @@ namespace CynoRio
                     cha[i]='¬';
                 }
             }
-            string x = new string(cha);
-            return x;           
+            return new string(cha);
         }
         
         public static Dictionary<string, string> FillPropSetFromString(string input)
@@ -157,7 +156,7 @@ namespace CynoRio
             //bepaal het verschil met tien, 10-3=7 dit wordt de checkcijfer.
 
 
-            int[] vermarr = { 3, 1, 3, 1, 3, 1, 3, 1, 3, 1, 3, 1, 3 };
+            int[] weights = { 3, 1, 3, 1, 3, 1, 3, 1, 3, 1, 3, 1, 3 };
             int[] fullparcelno = new int[14];
             for (i = 0; i < 8; i++)
             {
@@ -174,13 +173,13 @@ namespace CynoRio
             int sum = 0;
             for (i = 0; i < 13; i++)
             {
-                sum = sum + (fullparcelno[i] * vermarr[i]);
+                sum = sum + (fullparcelno[i] * weights[i]);
             }
 
             // Weights 3,1,3,… give the check digit; for example, a sum of 87 gives (10-7)%10 = 3,
             // and a sum of 90 gives 0.
-            int factor = (10 - (sum % 10)) % 10;
-            fullparcelno[13] = factor;
+            int checkDigit = (10 - (sum % 10)) % 10;
+            fullparcelno[13] = checkDigit;
 
             StringBuilder sb = new StringBuilder();
             for (i = 0; i < 14; i++)

@@ -23,7 +23,7 @@ namespace CynoRio
         private const int InputBuffSize = 10240;
 
         private string hosturl;
-        private IPHostEntry iphe;
+        private IPHostEntry hostEntry;
         private bool hostEntryValid;
         private string lastErrorMessage;
         private int port;
@@ -38,7 +38,7 @@ namespace CynoRio
 
         public UniConnector()
         {
-            iphe = null;
+            hostEntry = null;
             lastErrorMessage = string.Empty;
             hostEntryValid = false;
             // Default TCP port of the label box; SendToHost rejects 0.
@@ -80,7 +80,7 @@ namespace CynoRio
             }
             try
             {
-                iphe = Dns.GetHostEntry(hosturl);
+                hostEntry = Dns.GetHostEntry(hosturl);
                 hostEntryValid = true;
             }
             catch (Exception ex)
@@ -141,7 +141,7 @@ namespace CynoRio
 
         /// <summary>
         /// Connects, sends the record framed as GLS text, reads until the end marker or until the
-        /// peer closes, and replaces the record with the reply; uses iphe, so ValidateHostURL must
+        /// peer closes, and replaces the record with the reply; uses hostEntry, so ValidateHostURL must
         /// have succeeded first.
         /// </summary>
         public bool SendToHost()
@@ -149,7 +149,7 @@ namespace CynoRio
             IPAddress ip_address = null;
             // The socket below is created for InterNetwork, so only an IPv4 address from the
             // lookup can be used.
-            foreach (var x in iphe.AddressList)
+            foreach (var x in hostEntry.AddressList)
             {
                 if (x.AddressFamily == AddressFamily.InterNetwork)
                 {
@@ -417,8 +417,7 @@ namespace CynoRio
             }
             // Current is valid only after MoveNextInCollection has returned true; otherwise this
             // yields a default pair or throws.
-            string res = ((KeyValuePair<string, string>)collectionEnumerator.Current).Key;
-            return res;
+            return ((KeyValuePair<string, string>)collectionEnumerator.Current).Key;
         }
 
         public string GetCurrentValueInCollection()
@@ -429,8 +428,7 @@ namespace CynoRio
                 lastErrorMessage = "Enumerator not initialized. Call ResetCollection first.";
                 return string.Empty;
             }
-            string res = ((KeyValuePair<string, string>)collectionEnumerator.Current).Value;
-            return res;
+            return ((KeyValuePair<string, string>)collectionEnumerator.Current).Value;
         }
 
         public string ConstructParcelNo(string custno, int shipmentcount)
